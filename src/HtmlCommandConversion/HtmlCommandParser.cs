@@ -948,12 +948,12 @@ namespace HtmlCommandConversion
 					{
 					}
 				}
-				new eqcAy5fpRalfwYr3qT.ControlSerializer();
+				new global::Serialization.ControlSerializer();
 				{
 					// This call is outside every try block, so a failure here reaches the caller.
 					// It reads control after all adjustments, so any change to control must come
 					// before this line.
-					string serialized = eqcAy5fpRalfwYr3qT.ControlSerializer.eSXsGf2oi(control, typeof(TA.TaskMigration.AAHtmlControl));
+					string serialized = global::Serialization.ControlSerializer.Serialize(control, typeof(TA.TaskMigration.AAHtmlControl));
 					{
 						// Layouts are tried in this order and the first match wins. The tag layout
 						// takes precedence over every command index. Any index without its own

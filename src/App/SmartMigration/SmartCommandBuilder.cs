@@ -85,7 +85,7 @@ namespace App.SmartMigration
         private int technologyKind = 0;
         private int commandOption = 0;
         private Bitmap thumbnailImage = null;
-        private CommandType migrationMode = CommandType.Command;
+        private CommandType migrationMode = CommandType.SMARTCommand;
         private string objectId = string.Empty;
         private ICommand command = null;
         #endregion
@@ -363,7 +363,7 @@ namespace App.SmartMigration
                 // Outside command mode, CPSMARTConst_ObjectTextAtt fills textAttributes and
                 // mSMARTConst_ObjectTextAtt fills checkPointTextAttributes. In command mode,
                 // mSMARTConst_ObjectTextAtt fills textAttributes.
-                if (this.MigrationMode != CommandType.Command)
+                if (this.MigrationMode != CommandType.SMARTCommand)
                 {
                     if (propName == CheckPointAttributes.CPSMARTConst_ObjectTextAtt.ToString())
                     {
@@ -388,7 +388,7 @@ namespace App.SmartMigration
                     }
                 }
             }
-            if (this.MigrationMode != CommandType.Command)
+            if (this.MigrationMode != CommandType.SMARTCommand)
             {
                 // Checkpoint flags come from RawCheckPointData and are colon-separated. A 12-field
                 // value gets ":1" appended so that position 12, the ObjectIndex flag, exists:
@@ -1229,7 +1229,7 @@ namespace App.SmartMigration
                 this.commandObject.SmartObject.AttributeInformation.Clear();
                 this.commandObject.SmartObject.ExtraItemProperty.Clear();
 
-                if (this.MigrationMode == CommandType.Command)
+                if (this.MigrationMode == CommandType.SMARTCommand)
                 {
                     // Command-mode flags come from the comma-separated SearchArea. Eleven fields
                     // get ",1" appended, making 12: "f0,...,f10" becomes "f0,...,f10,1". Without a
@@ -1573,7 +1573,7 @@ namespace App.SmartMigration
             {
                 // In command mode AccPath is always selected for non-Java technologies, whatever
                 // the flags say.
-                if (propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.AccPath).Trim() && this.MigrationMode == CommandType.Command && this.commandObject.Technology != AAOABTechnologyType.Java)
+                if (propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.AccPath).Trim() && this.MigrationMode == CommandType.SMARTCommand && this.commandObject.Technology != AAOABTechnologyType.Java)
                 {
                     isPositive = true;
                 }
@@ -1650,7 +1650,7 @@ namespace App.SmartMigration
             if (index <= searchAreaFlags.Length - 1)
             {
 
-                if (this.MigrationMode == CommandType.Command)
+                if (this.MigrationMode == CommandType.SMARTCommand)
                 {
                     return searchAreaFlags[index].Trim() == "11101110000";
                 }
@@ -1679,7 +1679,7 @@ namespace App.SmartMigration
 
             // Outside command mode, commandObject takes its values from the checkpoint keys.
             // AccPath is the exception, because it exists only as a command key.
-            if (this.MigrationMode != CommandType.Command && !isImageThree)
+            if (this.MigrationMode != CommandType.SMARTCommand && !isImageThree)
             {
                 this.AddCheckPointAttribute(CheckPointAttributes.CPSMARTConst_AccName, StringEnum.GetStringValue(AAOABObjectPropertyName.Name));
                 this.AddCheckPointAttribute(CheckPointAttributes.CPSMARTConst_AccValue, StringEnum.GetStringValue(AAOABObjectPropertyName.AccValue));

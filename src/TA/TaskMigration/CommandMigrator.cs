@@ -910,7 +910,7 @@ namespace TA.TaskMigration
                         return;
                     }
                     hierarchyRpoNameFinder(propertyValue);
-                    Cmd.SetParameter(ControlAutomationConstants.CommandParameters.WindowIndictor, cvsPath2);
+                    Cmd.SetParameter(ControlAutomationConstants.CommandParameters.WindowIndicator, cvsPath2);
                     break;
 
                 case "BaseStateName":

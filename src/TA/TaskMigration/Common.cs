@@ -42,6 +42,32 @@ namespace TA.TaskMigration
         public const int ObjectPropertiesFieldDelimiter = 235; // 0xEB
 
         /// <summary>
+        /// Messages from Common.resx beside this file, embedded under the SDK's default name.
+        /// </summary>
+        public static readonly System.Resources.ResourceManager resMan = new System.Resources.ResourceManager("TA.TaskMigration.TA.TaskMigration.Common", typeof(Common).Assembly);
+
+        /// <summary>
+        /// Folders replaced by %ApplicationFolder% and %ReportFolder% in migrated log paths.
+        /// </summary>
+        public static string ApplicationFolder { get { return GetAA70ApplicationPath(); } }
+        public static string ReportFolder { get { return Path.Combine(GetAA70ApplicationPath(), "Reports"); } }
+
+        private static string aasApplicationPath;
+
+        /// <summary>
+        /// Remembers GetAAS70ApplicationPath for GetAASApplicationPath.
+        /// </summary>
+        public static void SetAASApplicationPath()
+        {
+            aasApplicationPath = GetAAS70ApplicationPath();
+        }
+
+        public static string GetAASApplicationPath()
+        {
+            return aasApplicationPath;
+        }
+
+        /// <summary>
         /// Reads ApplicationPath from the HKCU key and returns it as stored. Any failure is
         /// swallowed, so the Personal-folder default is returned instead.
         /// </summary>

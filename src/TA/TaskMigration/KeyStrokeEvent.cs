@@ -1641,7 +1641,7 @@ namespace TA.TaskMigration
                 c.SetParameter("ControlText", wTitle);
                 c.SetParameter("EventData", strE);
                 // The whole event list is serialized into the KeystrokesEventArray parameter.
-                inkd = eqcAy5fpRalfwYr3qT.ControlSerializer.Serialize(_keystrokesEvents, typeof(List<KeyStrokeEvent>));
+                inkd = global::Serialization.ControlSerializer.Serialize(_keystrokesEvents, typeof(List<KeyStrokeEvent>));
                 c.SetParameter("KeystrokesEventArray", inkd);
                 if (encr)
                     c.SetParameter(ApplicationLanguageResources.Keystrokeenable, ApplicationLanguageResources.Enableencrpt);
@@ -1679,7 +1679,7 @@ namespace TA.TaskMigration
             {
                 string inkd = string.Empty;
                 ICommand newCommand = new Command(c.ParentTask, ApplicationLanguageResources.KeystrokesCommand, ApplicationLanguageResources.KeystrokesCommand);
-                inkd = eqcAy5fpRalfwYr3qT.ControlSerializer.Serialize(_keystrokesEvents, typeof(List<KeyStrokeEvent>));
+                inkd = global::Serialization.ControlSerializer.Serialize(_keystrokesEvents, typeof(List<KeyStrokeEvent>));
                 newCommand.SetParameter("EventData", strE);
                 newCommand.SetParameter("ControlText", wTitle);
                 if (encr)

@@ -86,7 +86,8 @@ namespace TA.TaskMigration
 
         [LocalizedDescriptionAttribute.EnumLabels("RoundRect")]
 
-        Connector = 9
+        Connector = 9,
+        For_Next = 10
 
     }
 }

@@ -1894,7 +1894,7 @@ namespace TA.TaskMigration
                 objcontrol.PropertyValues[ii] = parms[parms.GetKey(ii)].ToString();
 
             }
-            string str = ControlSerializer.SerializeToXML(objcontrol, typeof(ControlProperties));
+            string str = global::Serialization.ControlSerializer.Serialize(objcontrol, typeof(ControlProperties));
             wfCtrl.SetParameter("ConXml", str);
             // Validate runs only after ConXml is set.
             wfCtrl.Validate();

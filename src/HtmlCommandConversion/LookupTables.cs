@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace HtmlCommandConversion
+{
+    /// <summary>
+    /// Key tables HtmlCommandParser builds on first use and shares across calls.
+    /// </summary>
+    internal static class LookupTables
+    {
+        public static Dictionary<string, int> LookupR, LookupT, LookupU;
+    }
+}
