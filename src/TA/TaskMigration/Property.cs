@@ -6,7 +6,7 @@ namespace TA.TaskMigration
 {
     public class Property
     {
-        private static string _ResultFile = Common.GetAA70ApplicationPath() + "ResultFile.xml";
+        private static string _ResultFile = Path.Combine(Common.GetAA70ApplicationPath(), "ResultFile.xml");
         private string relative;
         private string _description;
         private short _repeatMode;

@@ -1541,15 +1541,14 @@ namespace TA.TaskMigration
             try
             {
                 // The register path is rebuilt on every call from the current application path.
-                // The name and folder are split at the last backslash only, not at
-                // Path.DirectorySeparatorChar.
+                // The name and folder are split at the last Path.DirectorySeparatorChar.
                 avatarGlobalTaskPath = global::Common.Routines.GetApplicationPath() + "Work" + Path.DirectorySeparatorChar + global::Common.AAESConstants.RMSMasterFileName;
                 string taskFileName = string.Empty;
                 string taskFolderPath = string.Empty;
                 if (!string.IsNullOrEmpty(taskFilePath) && taskFilePath.Contains("RuntimeFiles"))
                 {
-                    taskFileName = taskFilePath.Substring(taskFilePath.LastIndexOf('\\') + 1);
-                    taskFolderPath = taskFilePath.Substring(0, taskFilePath.LastIndexOf('\\'));
+                    taskFileName = taskFilePath.Substring(taskFilePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                    taskFolderPath = taskFilePath.Substring(0, taskFilePath.LastIndexOf(Path.DirectorySeparatorChar));
                 }
 
                 // Nothing is registered when isResult is non-empty or the path lies outside
