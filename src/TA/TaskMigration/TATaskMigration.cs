@@ -2411,7 +2411,7 @@ namespace TA.TaskMigration
                     {
                         tempStr += Convert.ToChar(0xDE) + nodeProperty[i];
                     }
-                    tempStr += string.Concat(Convert.ToChar(0xDE), Convert.ToChar(0xDE), Convert.ToChar(0xDE), "MouseMove", Convert.ToChar(0xDE), Convert.ToChar(0xDE));
+                    tempStr += string.Concat(Convert.ToChar(0xDE), Convert.ToChar(0xDE), "MouseMove", Convert.ToChar(0xDE), Convert.ToChar(0xDE), Convert.ToChar(0xDE));
                     tempStr += Convert.ToChar(0xDE) + nodeProperty[13];
                     nodeProperty = tempStr.Split(Convert.ToChar(0xDE));
                 }
