@@ -995,8 +995,9 @@ namespace TA.TaskMigration
                                         }
 
                                         // Every image is re-encoded as JPEG through a memory
-                                        // stream before it becomes a log entry.
-                                        Image img = new Bitmap(imageFile);
+                                        // stream before it becomes a log entry. File reads the bytes:
+                                        // GDI+ under Mono cannot open the old root's backslash path.
+                                        Image img = new Bitmap(new MemoryStream(File.ReadAllBytes(imageFile)));
                                         MemoryStream mStream = new MemoryStream();
                                         img.Save(mStream, System.Drawing.Imaging.ImageFormat.Jpeg);
 
@@ -1771,24 +1772,10 @@ namespace TA.TaskMigration
         public string MigrateRunSuiteLog(string srcRunSuiteFile, string destRunSuiteFile)
         {
             string result = string.Empty;
-            string srcTestFile = string.Empty;
-            string destTestFile = string.Empty;
             try
             {
                 MigrationLogConverter objLogLoader = new MigrationLogConverter();
-                string[] TestFiles = objLogLoader.GetImageFiles(srcRunSuiteFile);
-
-                if (TestFiles != null)
-                {
-                    for (int j = 0; j < TestFiles.Length; j++)
-                    {
-                        srcTestFile = TestFiles[j];
-                        destTestFile = objLogLoader.ResolveResultPath(srcTestFile, destRunSuiteFile);
-                        // Only the result of the last converted file is returned. It is empty when
-                        // there are no files.
-                        result = objLogLoader.ConvertRunSuiteLog(destRunSuiteFile, srcTestFile, destTestFile);
-                    }
-                }
+                result = objLogLoader.ConvertRunSuiteLog(destRunSuiteFile, srcRunSuiteFile, destRunSuiteFile);
                 objLogLoader = null;
             }
             catch (Exception ex)
@@ -1845,22 +1832,10 @@ namespace TA.TaskMigration
         public string MigrateTestLog(string srcTest, string destTest)
         {
             string result = string.Empty;
-            string srcTestFile = string.Empty;
-            string destTestFile = string.Empty;
             try
             {
                 MigrationLogConverter objLogLoader = new MigrationLogConverter();
-                string[] TestFiles = objLogLoader.GetImageFiles(srcTest);
-
-                if (TestFiles != null)
-                {
-                    for (int j = 0; j < TestFiles.Length; j++)
-                    {
-                        srcTestFile = TestFiles[j];
-                        destTestFile = objLogLoader.ResolveResultPath(srcTestFile, destTest);
-                        result = objLogLoader.ConvertTestLog(destTest, srcTestFile, destTestFile);
-                    }
-                }
+                result = objLogLoader.ConvertTestLog(destTest, srcTest, destTest);
                 objLogLoader = null;
             }
             catch (Exception ex)
