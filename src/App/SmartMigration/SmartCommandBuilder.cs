@@ -58,8 +58,8 @@ namespace App.SmartMigration
         private Dictionary<CommandAttibuteName, int> commandAttributeIndexes = new Dictionary<CommandAttibuteName, int>();
         private Dictionary<CheckPointAttributes, int> checkPointAttributeIndexes = new Dictionary<CheckPointAttributes, int>();
         private Dictionary<string, AAOABObjectPropertyName> textAttributeNames = new Dictionary<string, AAOABObjectPropertyName>();
-        public AASMARTObjects commandObject = null;
-        public AASMARTObjects checkPointObject = null;
+        public AASMARTObjects commandObject = new AASMARTObjects();
+        public AASMARTObjects checkPointObject = new AASMARTObjects();
         private char recordSeparator = (char)30; //'(char)30
         private char unitSeparator = (char)31; //'(char)31
         private char uiaElementSeparator = '=';
