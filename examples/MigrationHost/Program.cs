@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 
 namespace MigrationHost
 {
@@ -10,7 +11,8 @@ namespace MigrationHost
     /// Plays the host's part: creates the class registered as "TATaskMigration" and makes the calls of a
     /// calls file, late-bound by name through its COM interface, printing each result.
     /// A line is the method name and its arguments, separated by tabs; an array argument takes its
-    /// items separated by '|'. Blank lines and lines starting with '#' are skipped.
+    /// items separated by '|'. A character that a line cannot hold, such as a line break, is written as
+    /// its XML character reference (&amp;#10;). Blank lines and lines starting with '#' are skipped.
     /// </summary>
     internal static class Program
     {
@@ -37,7 +39,7 @@ namespace MigrationHost
                 }
 
                 string[] fields = line.Split('\t');
-                string[] values = fields.Skip(1).ToArray();
+                string[] values = fields.Skip(1).Select(f => Regex.Replace(f, "&#([0-9]+);", m => ((char)int.Parse(m.Groups[1].Value)).ToString())).ToArray();
                 MethodInfo method = comInterface.GetMethods().FirstOrDefault(m =>
                     string.Equals(m.Name, fields[0], StringComparison.OrdinalIgnoreCase)
                     && values.Length <= m.GetParameters().Length
