@@ -652,7 +652,7 @@ namespace TA.TaskMigration
                                 }
                                 else
                                 {
-                                    nIndex = GetKeyFromChar("$" + mCh, true);
+                                    nIndex = GetKeyFromChar(mCh, true);
                                 }
                                 // 0 means the token is not in GetKeyFromChar's table. The whole
                                 // parse stops with "" and no commands.
@@ -1197,7 +1197,7 @@ namespace TA.TaskMigration
                     }
                     else
                     {
-                        nIndex = GetKeyFromChar("$" + mCh, true);
+                        nIndex = GetKeyFromChar(mCh, true);
                     }
                     // 0 means the token is not in GetKeyFromChar's table, and the caller turns
                     // isErr into a null result.

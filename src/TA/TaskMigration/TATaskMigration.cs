@@ -673,7 +673,7 @@ namespace TA.TaskMigration
                 this.SetParameter(KeysXml.TotalKeys.ToString(), GetTotalKeyCount(insertKeys).ToString());
 
 
-                this.EnableDisableCommand(enable);
+                this.EnableDisableCommand(!enable);
                 this.SaveCommand();
             }
             catch (Exception)
