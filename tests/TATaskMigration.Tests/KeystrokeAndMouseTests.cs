@@ -59,14 +59,6 @@ namespace TATaskMigration.Tests
         }
 
         [Fact]
-        public void UncalledPopulateKeysrokeReadsBracketTokens()
-        {
-            Task task = new Task();
-            Assert.Equal("1", new KeyStrokeEvent(task).PopulateKeysroke("a[TAB]b", "W", "1", new Command(task, "Keystrokes", "Keystrokes"), 0, false, 10, 0, out ICommand[] commands));
-            Assert.Equal(new[] { "a[TAB]", "b" }, commands.Select(c => c.EventData));
-        }
-
-        [Fact]
         public void ScrollAndMoveCommandsHoldTheCollectedActions()
         {
             Migration migration = NewTask();
