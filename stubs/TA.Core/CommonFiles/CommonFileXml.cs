@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Xml;
 using System.Xml.Linq;
@@ -12,8 +13,9 @@ using System.Xml.Linq;
 namespace TA.Core.CommonFiles
 {
     /// <summary>
-    /// Reads and writes the stand-in's XML: each public string, bool, int, enum or IntPtr property
-    /// with a getter and a setter is one attribute; images are base64 text.
+    /// Reads and writes the stand-in's XML, for the task model and the file classes alike: each public
+    /// string, primitive (IntPtr included) or enum property with a getter and a setter is one attribute;
+    /// string lists are "I" elements; images are base64 text.
     /// </summary>
     public static class CommonFileXml
     {
@@ -26,7 +28,7 @@ namespace TA.Core.CommonFiles
             {
                 if (p.CanRead && p.CanWrite && IsSimple(p.PropertyType) && p.GetValue(obj) != null)
                 {
-                    e.SetAttributeValue(p.Name, p.GetValue(obj));
+                    e.SetAttributeValue(p.Name, ToText(p.GetValue(obj)));
                 }
             }
             return e;
@@ -40,11 +42,9 @@ namespace TA.Core.CommonFiles
             foreach (PropertyInfo p in obj.GetType().GetProperties())
             {
                 XAttribute a = e == null ? null : e.Attribute(p.Name);
-                Type t = p.PropertyType;
-                if (a != null && p.CanWrite && IsSimple(t))
+                if (a != null && p.CanWrite && IsSimple(p.PropertyType))
                 {
-                    p.SetValue(obj, t == typeof(string) ? a.Value : t.IsEnum ? Enum.Parse(t, a.Value)
-                        : t == typeof(IntPtr) ? new IntPtr(long.Parse(a.Value)) : Convert.ChangeType(a.Value, t, CultureInfo.InvariantCulture));
+                    p.SetValue(obj, ToValue(a.Value, p.PropertyType));
                 }
             }
         }
@@ -130,9 +130,34 @@ namespace TA.Core.CommonFiles
             }
         }
 
+        /// <summary>
+        /// A simple value as invariant text; an IntPtr as its number.
+        /// </summary>
+        public static string ToText(object v) => v is IntPtr h ? h.ToInt64().ToString(CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.InvariantCulture);
+
+        /// <summary>
+        /// Text written by ToText read back as type t.
+        /// </summary>
+        public static object ToValue(string s, Type t) => t.IsEnum ? Enum.Parse(t, s) : t == typeof(IntPtr) ? new IntPtr(long.Parse(s, CultureInfo.InvariantCulture)) : Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
+
+        /// <summary>
+        /// The child elements of e's child name; none when either is missing.
+        /// </summary>
+        public static IEnumerable<XElement> Children(XElement e, string name) => e.Element(name)?.Elements() ?? Enumerable.Empty<XElement>();
+
+        /// <summary>
+        /// One string of a list; a null string has no V attribute.
+        /// </summary>
+        public static XElement Item(string s) => new XElement("I", s == null ? null : new XAttribute("V", s));
+
+        /// <summary>
+        /// The strings written by Item under e.
+        /// </summary>
+        public static List<string> Items(XElement e) => e.Elements("I").Select(i => (string)i.Attribute("V")).ToList();
+
         private static bool IsSimple(Type t)
         {
-            return t == typeof(string) || t == typeof(bool) || t == typeof(int) || t.IsEnum || t == typeof(IntPtr);
+            return t == typeof(string) || t.IsPrimitive || t.IsEnum;
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using TA.Core.CommonFiles;
 using TA.Core.TaskModel.CommandModel.ParameterModel;
 
 namespace TA.Core.TaskModel.CommandModel
@@ -193,42 +194,24 @@ namespace TA.Core.TaskModel.CommandModel.ParameterModel
                 new XAttribute("T", v == null ? "null" : v is Image ? "image" : v is string[,] ? "array" : v is List<string> ? "list" : v is Enum ? "enum" : v.GetType().FullName),
                 v is Enum ? new XAttribute("Type", v.GetType().AssemblyQualifiedName) : null,
                 this.BaseValue.FileName == null ? null : new XAttribute("File", this.BaseValue.FileName),
-                v is string[,] a ? new object[] { new XAttribute("Rows", a.GetLength(0)), new XAttribute("Cols", a.GetLength(1)), a.Cast<string>().Select(XmlStore.Item) } : null,
-                v is List<string> l ? l.Select(XmlStore.Item) : null,
-                v is Image i ? new XAttribute("V", ToBase64(i)) : v != null && !(v is string[,] || v is List<string>) ? new XAttribute("V", XmlStore.ToText(v)) : null);
+                v is string[,] a ? new object[] { new XAttribute("Rows", a.GetLength(0)), new XAttribute("Cols", a.GetLength(1)), a.Cast<string>().Select(CommonFileXml.Item) } : null,
+                v is List<string> l ? l.Select(CommonFileXml.Item) : null,
+                v is Image i ? new XAttribute("V", CommonFileXml.ImageText(i, ImageFormat.Png)) : v != null && !(v is string[,] || v is List<string>) ? new XAttribute("V", CommonFileXml.ToText(v)) : null);
         }
 
         internal static CommandParameter FromXml(XElement e)
         {
             string kind = (string)e.Attribute("T"), text = (string)e.Attribute("V");
-            object value = kind == "null" ? null : kind == "image" ? ReadImage(text) : kind == "array" ? ReadArray(e) : kind == "list" ? XmlStore.Items(e)
-                : kind == "enum" ? Enum.Parse(Type.GetType((string)e.Attribute("Type"), true), text) : XmlStore.ToValue(text, Type.GetType(kind, true));
+            object value = kind == "null" ? null : kind == "image" ? CommonFileXml.TextImage(text) : kind == "array" ? ReadArray(e) : kind == "list" ? CommonFileXml.Items(e)
+                : kind == "enum" ? Enum.Parse(Type.GetType((string)e.Attribute("Type"), true), text) : CommonFileXml.ToValue(text, Type.GetType(kind, true));
             return new CommandParameter((string)e.Attribute("Name"), new ParameterValue(value, (string)e.Attribute("File")));
-        }
-
-        private static string ToBase64(Image image)
-        {
-            using (var ms = new MemoryStream())
-            {
-                image.Save(ms, ImageFormat.Png);
-                return Convert.ToBase64String(ms.ToArray());
-            }
-        }
-
-        private static object ReadImage(string text)
-        {
-            using (var ms = new MemoryStream(Convert.FromBase64String(text)))
-            using (var image = new Bitmap(ms))
-            {
-                return new Bitmap(image);
-            }
         }
 
         private static object ReadArray(XElement e)
         {
             int cols = (int)e.Attribute("Cols");
             var array = new string[(int)e.Attribute("Rows"), cols];
-            List<string> items = XmlStore.Items(e);
+            List<string> items = CommonFileXml.Items(e);
             for (int i = 0; i < items.Count; i++)
             {
                 array[i / cols, i % cols] = items[i];

@@ -43,8 +43,8 @@ namespace TA.Core.CommonFiles.RunSuite
         public RunSuite(string path)
         {
             XElement root = XDocument.Load(path).Root, suite = root.Element("Suite");
-            XmlStore.Read(root.Element("Properties"), this.Properties);
-            XmlStore.Read(suite, this);
+            CommonFileXml.Get(root.Element("Properties"), this.Properties);
+            CommonFileXml.Get(suite, this);
             this.tests.AddRange(suite.Elements("Test").Select(t => new TestInfo((string)t.Attribute("Path"), (string)t.Attribute("Settings"), (bool)t.Attribute("Enabled"))));
         }
 
@@ -69,9 +69,9 @@ namespace TA.Core.CommonFiles.RunSuite
         {
             try
             {
-                new XElement("Task", new XAttribute("Type", this.TaskType), XmlStore.Write("Properties", this.Properties),
-                    XmlStore.Write("Suite", this, this.tests.Select(t => new XElement("Test",
-                        new XAttribute("Path", t.TestFilePath ?? string.Empty), new XAttribute("Settings", t.Settings ?? string.Empty), new XAttribute("Enabled", t.Enabled))))).Save(path);
+                new XElement("Task", new XAttribute("Type", this.TaskType), CommonFileXml.Put(new XElement("Properties"), this.Properties),
+                    CommonFileXml.Put(new XElement("Suite", this.tests.Select(t => new XElement("Test",
+                        new XAttribute("Path", t.TestFilePath ?? string.Empty), new XAttribute("Settings", t.Settings ?? string.Empty), new XAttribute("Enabled", t.Enabled)))), this)).Save(path);
                 return string.Empty;
             }
             catch (Exception ex)

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml.Linq;
+using TA.Core.CommonFiles;
 using TA.Core.CommonFiles.Avatar;
 using TA.Core.Shared.Enums;
 using TA.Core.TaskModel.CommandModel;
@@ -59,8 +60,8 @@ namespace TA.Core.TaskModel
             {
                 throw new UnauthorizedAccessException("Wrong password for " + path);
             }
-            XmlStore.Read(root.Element("Properties"), this.Properties);
-            foreach (XElement v in XmlStore.Children(root, "Variables"))
+            CommonFileXml.Get(root.Element("Properties"), this.Properties);
+            foreach (XElement v in CommonFileXml.Children(root, "Variables"))
             {
                 this.Variables.Add(Variable.FromXml(this, v));
             }
@@ -70,7 +71,7 @@ namespace TA.Core.TaskModel
             {
                 this.LocalAvatar.LoadXml(avatar);
             }
-            this.Commands.AddRange(XmlStore.Children(root, "Commands").Select(c => Command.FromXml(this, c)));
+            this.Commands.AddRange(CommonFileXml.Children(root, "Commands").Select(c => Command.FromXml(this, c)));
             this.FilePath = path;
         }
 
@@ -99,7 +100,7 @@ namespace TA.Core.TaskModel
                 new XElement("Task", new XAttribute("Type", this.TaskType),
                     string.IsNullOrEmpty(password) ? null : new XAttribute("Password", Hash(password)),
                     new XAttribute("EditTime", editTime), new XAttribute("PlayTime", playTime),
-                    XmlStore.Write("Properties", this.Properties),
+                    CommonFileXml.Put(new XElement("Properties"), this.Properties),
                     new XElement("Variables", this.Variables.Select(v => v.ToXml())),
                     this.Windows.ToXml(),
                     new XElement("LocalAvatar", this.LocalAvatar.ToXml()),
@@ -127,7 +128,7 @@ namespace TA.Core.TaskModel
             {
                 XDocument doc = XDocument.Load(this.FilePath);
                 doc.Root.Element("Properties")?.Remove();
-                doc.Root.AddFirst(XmlStore.Write("Properties", this.Properties));
+                doc.Root.AddFirst(CommonFileXml.Put(new XElement("Properties"), this.Properties));
                 doc.Save(this.FilePath);
                 return string.Empty;
             }
@@ -182,37 +183,5 @@ namespace TA.Core.TaskModel
         public short TotalClicks { get; set; }
         public short TotalKeystrokes { get; set; }
         public short TotalMouseClicks { get; set; }
-    }
-
-    /// <summary>
-    /// Writes and reads the scalar public properties of an object as XML attributes.
-    /// </summary>
-    internal static class XmlStore
-    {
-        internal static XElement Write(string name, object o, params object[] content)
-        {
-            return new XElement(name, o.GetType().GetProperties()
-                .Where(p => p.CanWrite && IsScalar(p.PropertyType) && p.GetValue(o) != null)
-                .Select(p => new XAttribute(p.Name, ToText(p.GetValue(o)))), content);
-        }
-
-        internal static void Read(XElement e, object o)
-        {
-            foreach (XAttribute a in e?.Attributes() ?? Enumerable.Empty<XAttribute>())
-            {
-                var p = o.GetType().GetProperty(a.Name.LocalName);
-                if (p != null && p.CanWrite && IsScalar(p.PropertyType))
-                {
-                    p.SetValue(o, ToValue(a.Value, p.PropertyType));
-                }
-            }
-        }
-
-        internal static IEnumerable<XElement> Children(XElement e, string name) => e.Element(name)?.Elements() ?? Enumerable.Empty<XElement>();
-        internal static string ToText(object v) => v is IntPtr h ? h.ToInt64().ToString(CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.InvariantCulture);
-        internal static object ToValue(string s, Type t) => t.IsEnum ? Enum.Parse(t, s) : t == typeof(IntPtr) ? new IntPtr(long.Parse(s, CultureInfo.InvariantCulture)) : Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
-        internal static XElement Item(string s) => new XElement("I", s == null ? null : new XAttribute("V", s));
-        internal static List<string> Items(XElement e) => e.Elements("I").Select(i => (string)i.Attribute("V")).ToList();
-        private static bool IsScalar(Type t) => t == typeof(string) || t.IsPrimitive || t.IsEnum;
     }
 }

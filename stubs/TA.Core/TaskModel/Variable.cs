@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using TA.Core.CommonFiles;
 
 namespace TA.Core.TaskModel.VariableModel
 {
@@ -91,14 +92,14 @@ namespace TA.Core.TaskModel.VariableModel
 
         internal XElement ToXml()
         {
-            XElement e = XmlStore.Write("Variable", this);
+            XElement e = CommonFileXml.Put(new XElement("Variable"), this);
             if (this.value is List<string> list)
             {
-                e.Add(new XAttribute("List", true), list.Select(XmlStore.Item));
+                e.Add(new XAttribute("List", true), list.Select(CommonFileXml.Item));
             }
             else if (this.value != null)
             {
-                e.Add(new XAttribute("Value", XmlStore.ToText(this.value)));
+                e.Add(new XAttribute("Value", CommonFileXml.ToText(this.value)));
             }
             return e;
         }
@@ -106,8 +107,8 @@ namespace TA.Core.TaskModel.VariableModel
         internal static Variable FromXml(ITask task, XElement e)
         {
             var v = new Variable(task, null, 0, 0);
-            XmlStore.Read(e, v);
-            v.value = e.Attribute("List") != null ? XmlStore.Items(e) : (object)(string)e.Attribute("Value");
+            CommonFileXml.Get(e, v);
+            v.value = e.Attribute("List") != null ? CommonFileXml.Items(e) : (object)(string)e.Attribute("Value");
             return v;
         }
     }

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
+using TA.Core.CommonFiles;
 using TA.Core.Shared.Enums;
 
 namespace TA.Core.TaskModel.WindowModel
@@ -107,11 +108,11 @@ namespace TA.Core.TaskModel.WindowModel
         /// </summary>
         internal XElement ToXml()
         {
-            return new XElement("Windows", this.items.Select(w => XmlStore.Write("Window", w,
+            return new XElement("Windows", this.items.Select(w => CommonFileXml.Put(new XElement("Window",
                 w.Locations.Select(p => Entry("Location", p.Key, p.Value.X, p.Value.Y)),
                 w.Resolutions.Select(p => Entry("Resolution", p.Key, p.Value.Width, p.Value.Height)),
                 w.WindowSizes.Select(p => Entry("Size", p.Key, p.Value.Width, p.Value.Height)),
-                w.WindowStates.Select(p => Entry("State", p.Key, p.Value, null)))));
+                w.WindowStates.Select(p => Entry("State", p.Key, p.Value, null))), w)));
         }
 
         internal void LoadXml(XElement element)
@@ -119,7 +120,7 @@ namespace TA.Core.TaskModel.WindowModel
             foreach (XElement e in element?.Elements("Window") ?? Enumerable.Empty<XElement>())
             {
                 var w = new TaskWindow();
-                XmlStore.Read(e, w);
+                CommonFileXml.Get(e, w);
                 foreach (XElement m in e.Elements())
                 {
                     int k = (int)m.Attribute("K"), b = (int?)m.Attribute("B") ?? 0;
