@@ -46,6 +46,8 @@ namespace TATaskMigration.Tests
         [InlineData("[F1][ESC]", "F1 Escape", "2")]
         [InlineData("[[]", "Oem4", "1")]
         [InlineData("[$]", "D4", "1")]
+        [InlineData("a[]]b", "A OemCloseBrackets B", "3")]
+        [InlineData("[$][ENTER][]]", "D4 Enter OemCloseBrackets", "3")]
         [InlineData("aB!", "A +B +D1", "3")]
         [InlineData("x[NOPE]", "", "0")]
         public void KeystrokeTextGivesKeysByBracketTokensAndShift(string text, string keyDowns, string totalKeys)

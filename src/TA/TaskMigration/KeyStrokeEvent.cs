@@ -1128,6 +1128,8 @@ namespace TA.TaskMigration
 
                 tempkeystring = tempkeystring.Substring(temp.IndexOf('['));
                 len = tempkeystring.IndexOf(']');
+                // In "[]]" the first ']' is the key itself: the token ends at the next one.
+                if (len == 1) len = tempkeystring.IndexOf(']', 2);
                 mCh = tempkeystring.Substring(0, len + 1);
                 if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.ShiftUp.ToLower()))
                 {
@@ -1185,12 +1187,6 @@ namespace TA.TaskMigration
                 }
                 else
                 {
-                    // With a '$' just before the first ']' and a '[' just after it, the token is
-                    // read as "$]".
-                    if ((tempkeystring.Length > tempkeystring.IndexOf(tempkeystring.Substring(len)) + 1) && (tempkeystring.Substring(len + 1, 1).Equals("[")) && (tempkeystring.Substring(len - 1, 1).Equals("$")))
-                    {
-                        mCh = "$]";
-                    }
                     if (mCh.Contains("$"))
                     {
                         nIndex = GetKeyFromChar(mCh, true);
@@ -1206,7 +1202,7 @@ namespace TA.TaskMigration
                         isErr = true;
                         return "";
                     }
-                    if ((tempkeystring.Length > tempkeystring.IndexOf(tempkeystring.Substring(len)) + 1))
+                    if (tempkeystring.Length > len + 1)
                     {
                         if (tempkeystring.Substring(len + 1, 1).Equals("["))
                         {
@@ -1216,19 +1212,19 @@ namespace TA.TaskMigration
                             }
                             else
                             {
-                                tempkeystring = tempkeystring.Substring(tempkeystring.IndexOf(']') + 1);
+                                tempkeystring = tempkeystring.Substring(len + 1);
                             }
 
                         }
                         else
                         {
-                            tempkeystring = tempkeystring.Substring(tempkeystring.IndexOf(']') + 1);
+                            tempkeystring = tempkeystring.Substring(len + 1);
                         }
 
                     }
                     else
                     {
-                        tempkeystring = tempkeystring.Substring(tempkeystring.IndexOf(']') + 1);
+                        tempkeystring = tempkeystring.Substring(len + 1);
                     }
 
 
