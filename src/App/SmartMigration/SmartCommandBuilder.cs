@@ -554,17 +554,13 @@ namespace App.SmartMigration
 
         public void BuildCommand()
         {
-            // Only the Loop group copies Variable, TableRow, TableColumn and AccValue into the
-            // fields that the Get*Command methods later write as parameters. For other groups
-            // these fields keep their current values, which are empty on a new builder.
-            if (this.Command.Group == "Loop")
-            {
-                this.variableName = this.properties[CommandAttibuteName.mSMARTConst_Variable.ToString()];
-                this.tableRow = this.properties[CommandAttibuteName.mSMARTConst_TableRow.ToString()];
-                this.tableColumn = this.properties[CommandAttibuteName.mSMARTConst_TableColumn.ToString()];
-                this.textValue = this.properties[CommandAttibuteName.mSMARTConst_AccValue.ToString()];
-            }
-            else
+            // Every group copies Variable, TableRow, TableColumn and AccValue into the fields
+            // that the Get*Command methods later write as parameters.
+            this.variableName = this.properties[CommandAttibuteName.mSMARTConst_Variable.ToString()];
+            this.tableRow = this.properties[CommandAttibuteName.mSMARTConst_TableRow.ToString()];
+            this.tableColumn = this.properties[CommandAttibuteName.mSMARTConst_TableColumn.ToString()];
+            this.textValue = this.properties[CommandAttibuteName.mSMARTConst_AccValue.ToString()];
+            if (this.Command.Group != "Loop")
             {
                 // Every other group needs checkPointObject and searchAreaFlags here; the Loop
                 // group never touches checkPointObject in this step.
