@@ -117,8 +117,8 @@ namespace TATaskMigration.Tests
         {
             string src = WriteLog("a.tsl",
                 "åTest Start: 1/2/2010 10:00:00]",
-                "åAction: Yes]åxåLine 3åEvent Data Recognition Command: find windowåError NoneåStart Time 10:00:02åEnd Time 10:00:03åRecorded Image 2",
-                "åAction: No]åxåLine 4åEvent Data Recognition Command: verify buttonåError TextëOKëCancelén/aåStart Time 10:00:04åEnd Time 10:00:05åRecorded Image 3",
+                "åAction: Step]åStatus YesåLine 3åEvent Data Recognition Command: find windowåError NoneåStart Time 10:00:02åEnd Time 10:00:03åRecorded Image 2",
+                "åAction: Step]åStatus NoåLine 4åEvent Data Recognition Command: verify buttonåError TextëOKëCancelén/aåStart Time 10:00:04åEnd Time 10:00:05åRecorded Image 3",
                 "åCheckpoints Total: 2]", "åCheckpoints Passed: 1]", "åCheckpoints Failed: 1]",
                 "åTest End: 1/2/2010 10:00:09]", "åStatus: Failure]");
             string dest = Path.Combine(Path.GetDirectoryName(src), "a.tlgx");
@@ -127,6 +127,7 @@ namespace TATaskMigration.Tests
 
             TestLogFile log = new TestLogFile(dest);
             Assert.Equal(("Checkpoint Failed", "2", "1", "1"), (log.Properties.Status, log.Properties.CPTotal, log.Properties.CPPassed, log.Properties.CPFailed));
+            Assert.Equal(("1/2/2010 10:00:00", "1/2/2010 10:00:09"), (log.Properties.StartTime, log.Properties.EndTime));
             Assert.Equal(new[] { "3", "4" }, log.Logs.Select(l => l.Line));
             Assert.All(log.Logs, l => Assert.Equal(("VerifyExistance", "Recognition Command"), (l.CommandName, l.GroupName)));
             Assert.Equal(("10:00:04", "10:00:05"), (log.Logs[1].StartTime, log.Logs[1].EndTime));
@@ -147,6 +148,23 @@ namespace TATaskMigration.Tests
             Assert.Equal("", new Migration().MigrateTestLog(src, dest));
 
             Assert.Equal(expected, new TestLogFile(dest).Properties.Status);
+        }
+
+        /// <summary>A step's status is its Status field: OK means Yes, an error turns Yes into Mismatch, and a No step fails the test.</summary>
+        [Theory]
+        [InlineData("Yes", "None", "Yes", "Success")]
+        [InlineData("OK", "None", "Yes", "Success")]
+        [InlineData("Yes", "TextëOKëCancelén/a", "Mismatch", "Success")]
+        [InlineData("No", "None", "No", "Checkpoint Failed")]
+        public void TestLogStepStatus(string status, string error, string expected, string testStatus)
+        {
+            string src = WriteLog("t.tsl", "åAction: Step]åStatus " + status + "åLine 1åEvent Data Recognition Command: find windowåError " + error + "åStart Time 10:00:02åEnd Time 10:00:03åRecorded Image 1", "åStatus: Success]");
+            string dest = Path.Combine(Path.GetDirectoryName(src), "t.tlgx");
+
+            Assert.Equal("", new Migration().MigrateTestLog(src, dest));
+
+            TestLogFile log = new TestLogFile(dest);
+            Assert.Equal((expected, testStatus), (log.Logs.Single().Status, log.Properties.Status));
         }
 
         private static string TestLine(string file, string status, string name)

@@ -180,11 +180,11 @@ namespace TaskMigration.Converters
                                 case TestLogRowFlags.TestStart:
                                     // Times can contain colons, so they are taken from the whole
                                     // field rather than from columnData[1].
-                                    string strTStart = row[1].Replace(TestLogRowFlags.TestStart, "").Trim(']').Trim();
+                                    string strTStart = row[1].Replace(TestLogRowFlags.TestStart + ":", "").Trim(']').Trim();
                                     _testLogFile.Properties.StartTime = strTStart;
                                     break;
                                 case TestLogRowFlags.TestEnd:
-                                    string strTEnd = row[1].Replace(TestLogRowFlags.TestEnd, "").Trim(']').Trim();
+                                    string strTEnd = row[1].Replace(TestLogRowFlags.TestEnd + ":", "").Trim(']').Trim();
                                     _testLogFile.Properties.EndTime = strTEnd;
                                     break;
                                 case TestLogRowFlags.CheckPointTotal:
@@ -259,7 +259,7 @@ namespace TaskMigration.Converters
                 string testRunImg = ConvertToRelativePath(line, logFileName);                
                 string recordedImg = rowData[8].Replace(TestLogRowFlags.RecordedImage, string.Empty).Trim();
                 string recordedImgPath = ConvertToTestRunImagePath(recordedImg, logFileName);                
-                string status = rowData[1].Replace(TestLogRowFlags.Status, string.Empty).Trim();                
+                string status = rowData[2].Replace(TestLogRowFlags.Status, string.Empty).Trim();                
                 // Map the legacy status before the Yes/No checks below.
                 status = status == TestLogRowFlags.LegacyStatus ? TestLogRowFlags.MappedStatus : status;
                 if (actError == TestLogRowFlags.Nothing)
