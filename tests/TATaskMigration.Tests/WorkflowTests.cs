@@ -42,6 +42,7 @@ namespace TATaskMigration.Tests
             Assert.Equal(new[] { "0", "50", "20" }, new[] { "Id", "X", "Y" }.Select(a => (string)start.Attribute(a)));
             Assert.Equal(new[] { "0", run.CommandID, task.Commands[1].CommandID, task.Commands[3].CommandID, "5" }, diagram.Element("Nodes").Elements().Select(n => (string)n.Attribute("Id")));
             Assert.Equal(new[] { "TRUE_KEY", "TRUE_KEY", "TRUE_KEY", "IF_FALSE_KEY", "TRUE_KEY" }, diagram.Element("Links").Elements().Select(Key));
+            Assert.Equal(new[] { "C=WaitV1 5|WaitTime=5", "C=PauseV1 Look|Title=Look" }, diagram.Element("Nodes").Elements().Skip(2).Take(2).Select(n => (string)n.Attribute("Text") + "|" + (string)n.Attribute("ToolTip")));
             TaskProperties p = task.Properties;
             Assert.Equal(("Nightly", (short)1, "2", "5", true, (short)2), (p.Description, p.RepeatType, p.RepeatTimes, p.RepeatInterval, p.IsNotifyEMail, p.PriorityType));
         }

@@ -54,8 +54,17 @@ namespace TA.Core.TaskModel.CommandModel
         public string Group { get; set; }
         public string Name { get; set; }
         public string CommandID { get; set; }
-        public string Caption => this.GetParameter("Caption")?.ToString();
-        public string EventData => this.GetParameter("EventData")?.ToString();
+
+        /// <summary>
+        /// The name followed by the values of the plain parameters.
+        /// </summary>
+        public string Caption => (this.Name + " " + string.Join(", ", this.PlainParameters().Select(p => p.BaseValue.Value))).Trim();
+
+        /// <summary>
+        /// The EventData parameter where the command sets one, else "name=value" of each plain parameter.
+        /// </summary>
+        public string EventData => this.GetParameter("EventData")?.ToString() ?? string.Join("; ", this.PlainParameters().Select(p => p.Name + "=" + p.BaseValue.Value));
+
         public bool IsDisabled { get; set; }
         public bool IsModified { get; private set; }
 
@@ -129,6 +138,11 @@ namespace TA.Core.TaskModel.CommandModel
             }
             return c;
         }
+
+        /// <summary>
+        /// The parameters holding a non-empty text, number or flag.
+        /// </summary>
+        private IEnumerable<CommandParameter> PlainParameters() => this.parameters.Where(p => p.BaseValue.Value is IConvertible && Convert.ToString(p.BaseValue.Value) != string.Empty);
 
         private void Put(CommandParameter parameter)
         {
