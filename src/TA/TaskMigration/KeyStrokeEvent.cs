@@ -1202,30 +1202,7 @@ namespace TA.TaskMigration
                         isErr = true;
                         return "";
                     }
-                    if (tempkeystring.Length > len + 1)
-                    {
-                        if (tempkeystring.Substring(len + 1, 1).Equals("["))
-                        {
-                            if (tempkeystring.Substring(len - 1, 1).Equals("]"))
-                            {
-                                tempkeystring = tempkeystring.Substring(tempkeystring.IndexOf(']') + 2);
-                            }
-                            else
-                            {
-                                tempkeystring = tempkeystring.Substring(len + 1);
-                            }
-
-                        }
-                        else
-                        {
-                            tempkeystring = tempkeystring.Substring(len + 1);
-                        }
-
-                    }
-                    else
-                    {
-                        tempkeystring = tempkeystring.Substring(len + 1);
-                    }
+                    tempkeystring = tempkeystring.Substring(len + 1);
 
 
                     if (mCh.ToLower().Contains("[APP]".ToLower()) || mCh.ToLower().Contains("[LSHIFT UP]".ToLower()) || mCh.ToLower().Contains("[LCTRL UP]".ToLower()) || mCh.ToLower().Contains("[LALT UP]".ToLower()) || mCh.ToLower().Contains("[LWIN UP]".ToLower()))
