@@ -58,12 +58,12 @@ namespace TA.Core.TaskModel.CommandModel
         /// <summary>
         /// The name followed by the values of the plain parameters.
         /// </summary>
-        public string Caption => (this.Name + " " + string.Join(", ", this.PlainParameters().Select(p => p.BaseValue.Value))).Trim();
+        public string Caption => (this.Name + " " + string.Join(", ", this.PlainValues().Select(p => p.Value))).Trim();
 
         /// <summary>
         /// The EventData parameter where the command sets one, else "name=value" of each plain parameter.
         /// </summary>
-        public string EventData => this.GetParameter("EventData")?.ToString() ?? string.Join("; ", this.PlainParameters().Select(p => p.Name + "=" + p.BaseValue.Value));
+        public string EventData => this.GetParameter("EventData")?.ToString() ?? string.Join("; ", this.PlainValues().Select(p => p.Key + "=" + p.Value));
 
         public bool IsDisabled { get; set; }
         public bool IsModified { get; private set; }
@@ -140,9 +140,10 @@ namespace TA.Core.TaskModel.CommandModel
         }
 
         /// <summary>
-        /// The parameters holding a non-empty text, number or flag.
+        /// Name and saved text of each parameter holding a non-empty text, number or flag.
         /// </summary>
-        private IEnumerable<CommandParameter> PlainParameters() => this.parameters.Where(p => p.BaseValue.Value is IConvertible && Convert.ToString(p.BaseValue.Value) != string.Empty);
+        private IEnumerable<KeyValuePair<string, string>> PlainValues() => this.parameters.Where(p => p.BaseValue.Value is IConvertible)
+            .Select(p => new KeyValuePair<string, string>(p.Name, CommonFileXml.ToText(p.BaseValue.Value))).Where(p => p.Value != string.Empty);
 
         private void Put(CommandParameter parameter)
         {
