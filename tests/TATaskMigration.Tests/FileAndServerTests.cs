@@ -63,6 +63,17 @@ namespace TATaskMigration.Tests
             Assert.Null(FindEntry(dest));
         }
 
+        /// <summary>An entry is saved under the path it is given, with no run time, repeat count or status set yet.</summary>
+        [Fact]
+        public void PropertyEntryIsSavedUnderTheGivenPathWithUnsetFields()
+        {
+            string key = @"Scripts\new" + Guid.NewGuid().ToString("N") + ".vbs";
+
+            Assert.Equal("", new Property { Description = "New script" }.SaveEntry(key));
+
+            Assert.Equal("New script", Property.LoadEntry(key).Description);
+        }
+
         [Theory]
         [InlineData("other.vbs,,,Other,1,5,,,0,,,0,,,1,0,0,Off,,Off,\n" + Row + "\nclean.vbs,,,Second,1,9,,,0,,,0,,,1,0,0,Off,,Off,", "Nightly", "2")]
         [InlineData("clean.vbs,,,Thrice,3,2,4,,0,,,0,,,1,0,0,On,,Off,", "Thrice", "4")]

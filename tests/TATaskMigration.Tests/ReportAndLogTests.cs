@@ -187,7 +187,7 @@ namespace TATaskMigration.Tests
             Assert.Equal(("1/2/2010 10:00:00", "1/2/2010 10:05:00"), (p.Start, p.Stop));
             Assert.Equal(("1", "1", "1", "3"), (p.Passed, p.Failed, p.NotRun, p.Total));
             Assert.Equal(new[] { "Passed", "Failed", "Not Run" }, log.Logs.Select(l => l.Status));
-            Assert.Equal(@"\\Tests\a.tamn", log.Logs[0].Path);
+            Assert.Equal(@"\Tests\a.tamn", log.Logs[0].Path);
             Assert.Equal(new[] { "1/2/2010 10:00:01", "1/2/2010 10:00:01", "" }, log.Logs.Select(l => l.StartTime));
         }
 

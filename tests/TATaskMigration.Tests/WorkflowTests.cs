@@ -34,7 +34,7 @@ namespace TATaskMigration.Tests
 
             Assert.Equal(new[] { "RunTaskV1/", "MWCCommand/WaitV1", "XML/", "MWCCommand/PauseV1", "XML/", "HTMLEXIT/" }, task.Commands.Select(c => c.Group + "/" + c.Name));
             ICommand run = task.Commands[0];
-            Assert.Equal(fixture.NewRoot + @"\\Tasks\Daily.aap", run.GetParameter("Task"));
+            Assert.Equal(fixture.NewRoot + @"\Tasks\Daily.aap", run.GetParameter("Task"));
             Assert.Equal(new object[] { 1, "3", "1", "0", "Normal", "" }, new[] { "Option", "Times", "Interval", "OnErr", "Speed", "Var" }.Select(run.GetParameter));
             Assert.Equal("5", task.Commands[1].GetParameter("WaitTime"));
             Assert.Equal("Look", task.Commands[3].GetParameter("Title"));
@@ -48,7 +48,7 @@ namespace TATaskMigration.Tests
         }
 
         [Theory]
-        [InlineData("1›RunTask›" + Old + "P.aatt››2,3›Fast›1›0:0012:30›››v1", "RunTaskV1", "", "Interval|Mins|Secs|Var", "0:0012:30|0012|30|v1")]
+        [InlineData("1›RunTask›" + Old + "P.aatt››2,3›Fast›1›0:0012:30›››v1", "RunTaskV1", "", "Interval|Mins|Secs|Var", "0|0012|30|v1")]
         [InlineData("1›RunTask›" + Old + "P.aatt››3,08:15:45›Slow›1›1:0000:00›››", "RunTaskV1", "", "Hr|Min|Sec|Interval|OnErr", "08|15|45|True|True")]
         [InlineData("2›Command›Set Speed Command›7", "MWCCommand", "SetSpeedV1", "Speed", "7")]
         [InlineData("2›Command›HTML Dialog Control Command›Dlg›obj", "MWCCommand", "HTMLControlV1", "Title|HTMLControlObj", "Dlg|obj")]
@@ -88,7 +88,7 @@ namespace TATaskMigration.Tests
         }
 
         [Theory]
-        [InlineData("P.aatp", @"\\Tasks\P.aam")]
+        [InlineData("P.aatp", @"\Tasks\P.aam")]
         [InlineData("P.txt", null)]
         public void RunTaskExtensionDecidesTask(string file, string task)
         {
@@ -113,6 +113,17 @@ namespace TATaskMigration.Tests
             string dest = Path.Combine(fixture.NewFolder("wf"), "Flow.awf");
 
             Assert.NotEqual("", new Migration().MigrateWorkflow(dest + ".xml", dest));
+            Assert.False(File.Exists(dest));
+        }
+
+        /// <summary>A node that cannot be read stops the migration: its error is returned and no half-converted task is saved.</summary>
+        [Fact]
+        public void UnreadableNodeReturnsErrorAndSavesNothing()
+        {
+            string folder = fixture.NewFolder("wf"), src = Path.Combine(folder, "Flow.xml"), dest = Path.Combine(folder, "Flow.awf");
+            File.WriteAllText(src, "<Diagram><Nodes>" + Node("1", "Broken") + Node("2", "2›Command›Wait Command›5") + "</Nodes><Links /></Diagram>");
+
+            Assert.NotEqual("", new Migration().MigrateWorkflow(src, dest));
             Assert.False(File.Exists(dest));
         }
 

@@ -1293,7 +1293,7 @@ namespace TA.TaskMigration
             // fields, or a non-numeric index, X or Y, is one such failure.
             try
             {
-                for (int i = 0; i <= singalPath.Length; i++)
+                for (int i = 0; i < singalPath.Length; i++)
                 {
                     PathStruct pathStructureNew;
                     pathStructureNew = new PathStruct();

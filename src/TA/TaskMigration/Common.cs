@@ -176,7 +176,8 @@ namespace TA.TaskMigration
 
         /// <summary>
         /// Looks under 3.1\Client or 3.1\ActionWeb in HKLM, then retries under Wow6432Node for a
-        /// 32-bit registration. Returns an empty string when neither key has BaseInstallPath.
+        /// 32-bit registration. Returns an empty string when neither key has BaseInstallPath, or
+        /// when the lookup fails.
         /// </summary>
         public static string GetInstallationPath(bool isGetClientPath = true)
         {
@@ -208,6 +209,7 @@ namespace TA.TaskMigration
                     {
                         returnValue = value.ToString();
                     }
+                    theKey.Close();
                 }
 
                 // A stored value of "0" counts as no install path.
@@ -218,7 +220,7 @@ namespace TA.TaskMigration
             }
             catch (Exception)
             {
-                Convert.ToDateTime("");
+                returnValue = string.Empty;
             }
 
             return returnValue;
@@ -242,7 +244,8 @@ namespace TA.TaskMigration
                         returnValue = GetAA70ApplicationPath();
                     }
 
-                    returnValue = returnValue + @"\" + path.Substring(converPoint + @"My Apps\Action Automation".Length);
+                    // The rest of the path starts with its own separator.
+                    returnValue = returnValue + path.Substring(converPoint + @"My Apps\Action Automation".Length);
                 }
                 else
                 {

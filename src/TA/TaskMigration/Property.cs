@@ -157,7 +157,7 @@ namespace TA.TaskMigration
             }
             XmlNode xNode = xDoc.CreateElement("MACROTASK");
             XmlAttribute attRelativePath = xDoc.CreateAttribute(Attributes.RelatvitePath.ToString());
-            attRelativePath.Value = relative;
+            attRelativePath.Value = ScriptFileRelativePath;
             xNode.Attributes.Append(attRelativePath);
             XmlNode xDescrip = xDoc.CreateElement(Attributes.Description.ToString());
             xDescrip.InnerText = _description;
@@ -175,22 +175,22 @@ namespace TA.TaskMigration
             xIsUponErrorContinue.InnerText = _isUponErrorContinue.ToString();
             xNode.AppendChild(xIsUponErrorContinue);
             XmlNode xLastRunTime = xDoc.CreateElement(Attributes.LastRunTime.ToString());
-            xLastRunTime.InnerText = _lastRunTime.ToString();
+            xLastRunTime.InnerText = _lastRunTime;
             xNode.AppendChild(xLastRunTime);
             XmlNode xOldSRelativePath = xDoc.CreateElement(Attributes.RelatvitePath.ToString());
-            xOldSRelativePath.InnerText = relative.ToString();
+            xOldSRelativePath.InnerText = ScriptFileRelativePath;
             xNode.AppendChild(xOldSRelativePath);
             XmlNode xRepeatMode = xDoc.CreateElement(Attributes.RepeatMode.ToString());
             xRepeatMode.InnerText = _repeatMode.ToString();
             xNode.AppendChild(xRepeatMode);
             XmlNode xRepeatTimes = xDoc.CreateElement(Attributes.RepeatTimes.ToString());
-            xRepeatTimes.InnerText = _repeatTimes.ToString();
+            xRepeatTimes.InnerText = _repeatTimes;
             xNode.AppendChild(xRepeatTimes);
             XmlNode xReplaySpeed = xDoc.CreateElement(Attributes.ReplaySpeed.ToString());
             xReplaySpeed.InnerText = _replaySpeed.ToString();
             xNode.AppendChild(xReplaySpeed);
             XmlNode xStatus = xDoc.CreateElement(Attributes.Status.ToString());
-            xStatus.InnerText = _status.ToString();
+            xStatus.InnerText = _status;
             xNode.AppendChild(xStatus);
             XmlNode xTimeBetRepsInterval = xDoc.CreateElement(Attributes.TimeBetRepsInterval.ToString());
             xTimeBetRepsInterval.InnerText = _timeBetRepsInterval;

@@ -1001,7 +1001,9 @@ namespace TA.TaskMigration
                                         MemoryStream mStream = new MemoryStream();
                                         img.Save(mStream, System.Drawing.Imaging.ImageFormat.Jpeg);
 
-                                        TA.Core.CommonFiles.VisualLog.VisualLog entry = new TA.Core.CommonFiles.VisualLog.VisualLog(logFile) { VisualImage = new Bitmap(mStream), LineNumber = converted };
+                                        // The entry's bitmap gets a stream of its own, since it
+                                        // reads from it until the log file is saved.
+                                        TA.Core.CommonFiles.VisualLog.VisualLog entry = new TA.Core.CommonFiles.VisualLog.VisualLog(logFile) { VisualImage = new Bitmap(new MemoryStream(mStream.ToArray())), LineNumber = converted };
 
                                         logFile.Logs.Add(entry);
                                         mStream.Dispose();
@@ -2016,8 +2018,13 @@ namespace TA.TaskMigration
                 using (MemoryStream mStream = new MemoryStream())
                 {
                     image.Save(mStream, System.Drawing.Imaging.ImageFormat.Png);
-                    avatarImage = Image.FromStream(mStream);
+                    // A copy, so the avatar image does not need the stream after it is disposed.
+                    using (Image streamImage = Image.FromStream(mStream))
+                    {
+                        avatarImage = new Bitmap(streamImage);
+                    }
                 }
+                image.Dispose();
                 _avatar.Image = avatarImage;
                 if (_avatar.Type == TA.Core.CommonFiles.Avatar.Avatar.AvatarTypes.Global)
                 {
@@ -2192,7 +2199,7 @@ namespace TA.TaskMigration
                     }
                     else if (Resolution[1] == "Iconic")
                     {
-                        this._avatar.WindowState = default(TA.Core.Shared.Enums.WindowStates);
+                        this._avatar.WindowState = TA.Core.Shared.Enums.WindowStates.Minimized;
                     }
                     this._avatar.ApplicationPath = Resolution[8];
                     this._avatar.WindowHandle = IntPtr.Zero;

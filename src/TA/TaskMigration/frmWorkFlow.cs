@@ -293,12 +293,12 @@ namespace TA.TaskMigration
                     RouteNormalLoopLink(nextLink);
 
                     // The back link is pushed right of the FOR's bottom centre by the body's drift
-                    // plus 5, so it clears the body. The look-up below must find the loop-end
-                    // node, which carries the LOOP_END link.
+                    // plus 5, so it clears the body. The look-up below finds the loop-end node,
+                    // which carries the LOOP_END link: the other node at the FOR's level.
                     float drift = GetLeftDrift(newNode, currentDepth);
 
-                    // Find out the respective node to Fix the layout - (For node)
-                    newNode = GetNodeFromDepthLevel(currentDepth);
+                    // Find out the respective node to Fix the layout - (For next node)
+                    newNode = GetNodeFromDepthLevel(currentDepth, node);
                     DiagramLink linkBetweenForNextAndFor = GetOutgoingLink(newNode, WorkflowC.LOOP_END);
                     RouteBackLoopLink(linkBetweenForNextAndFor, drift);
                 }
@@ -316,15 +316,16 @@ namespace TA.TaskMigration
         }
 
         /// <summary>
-        /// Returns the first node in Nodes order whose depth level equals depthLevel, or null.
+        /// Returns the first node in Nodes order, other than except, whose depth level equals
+        /// depthLevel, or null.
         /// </summary>
-        private DiagramNode GetNodeFromDepthLevel(int depthLevel)
+        private DiagramNode GetNodeFromDepthLevel(int depthLevel, DiagramNode except = null)
         {
             DiagramNode matchedNode = null;
 
             foreach (DiagramNode node in diagram.Nodes)
             {
-                if (node.LayoutTraits[WorkflowC.DEPTH_LEVEL_KEY] != null && (int)node.LayoutTraits[WorkflowC.DEPTH_LEVEL_KEY] == depthLevel)
+                if (node != except && node.LayoutTraits[WorkflowC.DEPTH_LEVEL_KEY] != null && (int)node.LayoutTraits[WorkflowC.DEPTH_LEVEL_KEY] == depthLevel)
                 {
                     matchedNode = node;
                     break;
@@ -1124,7 +1125,7 @@ namespace TA.TaskMigration
                 {
                     // Each legacy node carries its data in ToolTip as fields separated by '›', and
                     // field 1 names the node kind. Any exception here (a non-ShapeNode, too few
-                    // fields) leaves the rest of the nodes and every link unconverted.
+                    // fields) reaches the caller, so a half-converted workflow is not saved.
                     list = node.ToolTip.Split('›');
                     if (list[1].Equals("Terminator"))
                     {
@@ -1249,7 +1250,7 @@ namespace TA.TaskMigration
                                     break;
                                 case "2":
                                     wfCtrl.SetParameter(RunTask.Option.ToString(), 2);
-                                    wfCtrl.SetParameter(RunTask.Interval.ToString(), (list[7]));
+                                    wfCtrl.SetParameter(RunTask.Interval.ToString(), (list[7].Substring(0, 1)));
                                     if ((list[7].Substring(0, 1)) == "0")
                                     {
                                         wfCtrl.SetParameter(RunTask.Mins.ToString(), list[7].Substring(2, 4));
@@ -1823,7 +1824,7 @@ namespace TA.TaskMigration
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
