@@ -58,7 +58,11 @@ namespace TATaskMigration.Tests
             WriteReport(src, "TaskErrors", (int)Rep.OptionTypes.Task, @"|C:\Work\a.atmn||C:\Work\b.wkfl|", new[] { 1, 0, 1, 0 }, 0, "last7days");
             File.WriteAllText(Path.Combine(dir, "LogInfo.info"), "weekly.rtdx,1/5/2010 10:00:00,Complete,Weekly errors,,,,,,,,,,,,,,,,1,ops@example.com");
 
-            Assert.Equal("", new Migration().MigrateReportFile(src, dest));
+            // A source another reader holds open, sharing it for reading only, is still migrated.
+            using (File.Open(src, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Assert.Equal("", new Migration().MigrateReportFile(src, dest));
+            }
 
             ReportFile file = new ReportFile(dest);
             Rep r = file.Logs.Single();
@@ -68,6 +72,17 @@ namespace TATaskMigration.Tests
             Assert.Equal(new[] { true, false, true, false }, new[] { r.RunEntriesIncluded, r.CreateEntriesIncluded, r.ModifyEntriesIncluded, r.DeleteEntriesIncluded });
             Assert.Equal(("1", "Last7Days"), (r.DateOption, r.DateOptionText));
             Assert.Equal(("Weekly errors", "1", "ops@example.com"), (file.Properties.Description, file.Properties.IsNotifyEmail, file.Properties.Email));
+        }
+
+        /// <summary>The caller's key is used: text encrypted under one key reads back with it, and another key gives other text.</summary>
+        [Fact]
+        public void SecurityMethodsUseTheCallersKey()
+        {
+            global::TATaskMigration.Report.SecurityMethods security = new global::TATaskMigration.Report.SecurityMethods();
+            string cipher = security.EncryptString("Weekly errors", "first key");
+
+            Assert.Equal("Weekly errors", security.DecryptString(cipher, "first key"));
+            Assert.NotEqual(cipher, security.EncryptString("Weekly errors", "other key"));
         }
 
         [Theory]

@@ -52,10 +52,9 @@ namespace TA.TaskMigration
 
             if (System.IO.File.Exists(srcFile))
             {
-                // File.Open with only a mode opens for read-write with no sharing. A read-only or
-                // locked source throws here, outside the try, and the exception reaches the
-                // caller.
-                System.IO.BinaryReader pbr = new System.IO.BinaryReader(System.IO.File.Open(srcFile, FileMode.Open));
+                // The source is only read, so a read-only source, or one another process has open,
+                // can still be migrated.
+                System.IO.BinaryReader pbr = new System.IO.BinaryReader(System.IO.File.Open(srcFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
 
                 try
                 {
@@ -196,7 +195,7 @@ namespace TA.TaskMigration
                     this.RepFl.Save(destFile);
 
                     // Empty string means success; otherwise the exception message is returned.
-                    // RepFl is closed in both cases.
+                    // RepFl and the source reader are closed in both cases.
                     return string.Empty;
                 }
                 catch (Exception e)
@@ -206,6 +205,7 @@ namespace TA.TaskMigration
                 finally
                 {
                     this.RepFl.Close();
+                    pbr.Close();
                 }
 
             }
@@ -250,7 +250,7 @@ namespace TA.TaskMigration
                     }
                 }
 
-                // The extension checks ignore case: .atmn becomes .atmx and .wkfl becomes .wkfx.
+                // The extension checks ignore case: .atmn becomes .atmx, .wkfl .wkfx and .tamn .tamx.
                 if (System.IO.Path.GetExtension(newTaskFilePath).ToLower().Equals(Common.EXT_TASK))
                 {
                     newTaskFilePath = Path.ChangeExtension(newTaskFilePath, Common.EXT_TASKX);
@@ -261,7 +261,7 @@ namespace TA.TaskMigration
                     newTaskFilePath = Path.ChangeExtension(newTaskFilePath, Common.EXT_WORKFLOWX);
                 }
 
-                if (newTaskFilePath.Contains(Common.EXT_TEST))
+                if (System.IO.Path.GetExtension(newTaskFilePath).ToLower().Equals(Common.EXT_TEST))
                 {
                     newTaskFilePath = Path.ChangeExtension(newTaskFilePath, Common.EXT_TESTX);
                 }

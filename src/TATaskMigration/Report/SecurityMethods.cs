@@ -20,7 +20,7 @@ namespace TATaskMigration.Report
 
 
                 MD5CryptoServiceProvider myMD5Hasher = new MD5CryptoServiceProvider();
-                Byte[] key = myMD5Hasher.ComputeHash(key1);
+                Byte[] key = myMD5Hasher.ComputeHash(Key == null ? key1 : Encoding.ASCII.GetBytes(Key));
 
                 TripleDESCryptoServiceProvider myTripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
                 myTripleDESCryptoServiceProvider.Key = key;
@@ -55,7 +55,7 @@ namespace TATaskMigration.Report
                 byte[] EncryptedBytes;
 
                 MD5CryptoServiceProvider myMD5Hasher = new MD5CryptoServiceProvider();
-                Byte[] key = myMD5Hasher.ComputeHash(key1);
+                Byte[] key = myMD5Hasher.ComputeHash(Key == null ? key1 : Encoding.ASCII.GetBytes(Key));
 
                 TripleDESCryptoServiceProvider myTripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
                 myTripleDESCryptoServiceProvider.Key = key;
@@ -89,7 +89,7 @@ namespace TATaskMigration.Report
                 byte[] DecryptedBytes;
 
                 MD5CryptoServiceProvider myMD5Hasher = new MD5CryptoServiceProvider();
-                Byte[] key = myMD5Hasher.ComputeHash(key1);
+                Byte[] key = myMD5Hasher.ComputeHash(Key == null ? key1 : Encoding.ASCII.GetBytes(Key));
 
                 TripleDESCryptoServiceProvider myTripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
                 myTripleDESCryptoServiceProvider.Key = key;
