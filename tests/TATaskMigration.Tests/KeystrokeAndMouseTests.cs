@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
@@ -49,6 +50,7 @@ namespace TATaskMigration.Tests
         [InlineData("a[]]b", "A OemCloseBrackets B", "3")]
         [InlineData("[$][ENTER][]]", "D4 Enter OemCloseBrackets", "3")]
         [InlineData("aB!", "A +B +D1", "3")]
+        [InlineData("a[SHIFT UP]b", "A LShiftKey B", "3")]
         [InlineData("x[NOPE]", "", "0")]
         public void KeystrokeTextGivesKeysByBracketTokensAndShift(string text, string keyDowns, string totalKeys)
         {
@@ -84,7 +86,7 @@ namespace TATaskMigration.Tests
             Assert.Equal(3, Mouse(commands[0], "MouseWheels").Count(e => e.MouseData.Delta == 120));
             Assert.False(commands[0].IsDisabled);
             Assert.Equal(new object[] { "10", "20", "300", "400", "100" }, new[] { "X1", "Y1", "X2", "Y2", "Delay" }.Select(commands[1].GetParameter));
-            Assert.Equal(3, Mouse(commands[1], "MouseMoves").Count);
+            Assert.Equal(new[] { new Point(10, 20), new Point(150, 210), new Point(300, 400) }, Mouse(commands[1], "MouseMoves").Select(e => e.GetMouseEvent().Location));
             Assert.True(commands[1].IsDisabled);
         }
 

@@ -362,7 +362,7 @@ namespace App.SmartMigration
 
                 // Outside command mode, CPSMARTConst_ObjectTextAtt fills textAttributes and
                 // mSMARTConst_ObjectTextAtt fills checkPointTextAttributes. In command mode,
-                // mSMARTConst_ObjectTextAtt fills textAttributes.
+                // mSMARTConst_ObjectTextAtt fills both.
                 if (this.MigrationMode != CommandType.SMARTCommand)
                 {
                     if (propName == CheckPointAttributes.CPSMARTConst_ObjectTextAtt.ToString())
@@ -385,6 +385,7 @@ namespace App.SmartMigration
                     else if (propName == CommandAttibuteName.mSMARTConst_ObjectTextAtt.ToString())
                     {
                         this.textAttributes = propValue.Split(new char[] { this.attributeSeparator });
+                        this.checkPointTextAttributes = this.textAttributes;
                     }
                 }
             }

@@ -400,9 +400,8 @@ namespace TA.TaskMigration
                                 return "[$]";
                             break;
                         }
-                    // 91 and 92 read as [APP] on key-down but as [WIN UP] on key-up.
                     case 91:
-                    case 92: return "[APP]";
+                    case 92: return "[WIN DOWN]";
                     case 93: return "[APP]";
                     case 112: return "[F1]";
                     case 113: return "[F2]";
@@ -577,14 +576,16 @@ namespace TA.TaskMigration
                         try
                         {
                             len = tempkeystring.IndexOf(']');
+                            // In "[]]" the first ']' is the key itself: the token ends at the next one.
+                            if (len == 1) len = tempkeystring.IndexOf(']', 2);
                             mCh = tempkeystring.Substring(0, len + 1);
-                            // Any token containing [SHIFT UP], in any case, takes this path
-                            // instead of the key table. The ALT blocks below fire only when the
-                            // same token text also contains ALT.
-                            if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.ShiftUp.ToLower()))
+                            // The Alt-Gr tokens, in any case, take this path instead of the key
+                            // table: Alt-Gr is LAlt with LControl, pressed for [ALT GR DOWN] and
+                            // released for [ALT GR UP].
+                            if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrDown.ToLower()) || mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrUp.ToLower()))
                             {
 
-                                if (mCh.ToLower().Contains("ALT".ToLower()))
+                                if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrDown.ToLower()))
                                 {
                                     int key = GetKeyFromChar("LAlt", true);
                                     isPrevAltDown = true;
@@ -605,7 +606,7 @@ namespace TA.TaskMigration
                                     _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, Key, TimeSinceLastEvent, hasErrors, string.Empty, WinInd, WinTitle));
                                 }
 
-                                if (mCh.ToLower().Contains("[ALT UP]".ToLower()))
+                                if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrUp.ToLower()))
                                 {
                                     int key = GetKeyFromChar("LAlt", true);
                                     isPrevAltDown = false;
@@ -640,12 +641,6 @@ namespace TA.TaskMigration
                             }
                             else
                             {
-                                // When '[' immediately follows the first ']', the token is read as
-                                // the literal close bracket "[]]".
-                                if ((tempkeystring.Length > tempkeystring.IndexOf(tempkeystring.Substring(len)) + 1) && (tempkeystring.Substring(len + 1, 1).Equals("[")))
-                                {
-                                    mCh = "[]]";
-                                }
                                 if (mCh.Contains("$"))
                                 {
                                     nIndex = GetKeyFromChar(mCh, true);
@@ -667,24 +662,7 @@ namespace TA.TaskMigration
                                 {
                                     hasSpace = true;
                                 }
-                                // When another '[' follows the token, that '[' is consumed
-                                // together with it.
-                                if ((tempkeystring.Length > tempkeystring.IndexOf(tempkeystring.Substring(len)) + 1))
-                                {
-                                    if (tempkeystring.Substring(len + 1, 1).Equals("["))
-                                    {
-                                        tempkeystring = tempkeystring.Substring(tempkeystring.IndexOf(']') + 2);
-                                    }
-                                    else
-                                    {
-                                        tempkeystring = tempkeystring.Substring(tempkeystring.IndexOf(']') + 1);
-                                    }
-
-                                }
-                                else
-                                {
-                                    tempkeystring = tempkeystring.Substring(tempkeystring.IndexOf(']') + 1);
-                                }
+                                tempkeystring = tempkeystring.Substring(len + 1);
 
 
                                 // Only tokens equal to one of the names below add an event here,
@@ -883,13 +861,13 @@ namespace TA.TaskMigration
                         short st = VkKeyScanEx(c, GetKeyboardLayout(0));
                         if (st > 0)
                         {
-                            if (Convert.ToBoolean(HiByte(st & 6)))
+                            if ((HiByte(st) & 6) == 6)
                             {
                                 if (!isAltDown)
                                     isAltDown = true;
                                 if (!isCtrlDown)
                                     isCtrlDown = true;
-                                KeyData = FillKeystrokeData(st, isCtrlDown, isShiftDown, isAltDown);
+                                KeyData = FillKeystrokeData(st & 0xFF, isCtrlDown, isShiftDown, isAltDown);
                             }
                             else //Some special characters
                             {
@@ -1047,13 +1025,13 @@ namespace TA.TaskMigration
                 short st = VkKeyScanEx(c, GetKeyboardLayout(0));
                 if (st > 0)
                 {
-                    if (Convert.ToBoolean(HiByte(st & 6)))
+                    if ((HiByte(st) & 6) == 6)
                     {
                         if (!isAltDown)
                             isAltDown = true;
                         if (!isCtrlDown)
                             isCtrlDown = true;
-                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(st, isCtrlDown, isShiftDown, isAltDown);
+                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(st & 0xFF, isCtrlDown, isShiftDown, isAltDown);
                     }
                     else //Some special characters
                     {
@@ -1131,10 +1109,10 @@ namespace TA.TaskMigration
                 // In "[]]" the first ']' is the key itself: the token ends at the next one.
                 if (len == 1) len = tempkeystring.IndexOf(']', 2);
                 mCh = tempkeystring.Substring(0, len + 1);
-                if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.ShiftUp.ToLower()))
+                if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrDown.ToLower()) || mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrUp.ToLower()))
                 {
 
-                    if (mCh.ToLower().Contains("ALT".ToLower()))
+                    if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrDown.ToLower()))
                     {
                         nIndex = GetKeyFromChar("LAlt", true);
                         isPrevAltDown = true;
@@ -1155,7 +1133,7 @@ namespace TA.TaskMigration
                         _keystrokesEvents.Add(_keyStrokeEventPlayer.FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, _keyStrokeEventPlayer.Key, _keyStrokeEventPlayer.TimeSinceLastEvent, false, string.Empty, _keyStrokeEventPlayer.WinInd, _keyStrokeEventPlayer.WinTitle));
                     }
 
-                    if (mCh.ToLower().Contains("[ALT UP]".ToLower()))
+                    if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrUp.ToLower()))
                     {
                         nIndex = GetKeyFromChar("LAlt", true);
                         isPrevAltDown = false;

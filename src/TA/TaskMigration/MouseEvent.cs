@@ -53,7 +53,7 @@ namespace TA.TaskMigration
 
         public MouseEventArgs GetMouseEvent()
         {
-            MouseEventArgs args = new MouseEventArgs(MouseData.Button, MouseData.Clicks == 3 ? 2 : 1, MouseLhHookStruct.pt.X, MouseLhHookStruct.pt.Y, (int)(short)MouseData.Delta);
+            MouseEventArgs args = new MouseEventArgs(MouseData.Button, MouseData.Clicks == 3 ? 2 : 1, MouseData.X, MouseData.Y, (int)(short)MouseData.Delta);
             return args;
         }
 
