@@ -10,7 +10,7 @@ using Migration = TA.TaskMigration.TATaskMigration;
 
 namespace TATaskMigration.Tests
 {
-    /// <summary>J15: avatars migrated into Master.uob or the task's local avatar.</summary>
+    /// <summary>Avatars migrated into Master.uob or the task's local avatar.</summary>
     [Collection("Migration")]
     public class AvatarTests
     {

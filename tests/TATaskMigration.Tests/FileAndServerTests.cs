@@ -8,7 +8,7 @@ using Migration = TA.TaskMigration.TATaskMigration;
 
 namespace TATaskMigration.Tests
 {
-    /// <summary>J14 files, folders and script properties; J16 registration in the RMS master.</summary>
+    /// <summary>Files, folders and script properties; registration in the RMS master.</summary>
     [Collection("Migration")]
     public class FileAndServerTests : IDisposable
     {

@@ -12,7 +12,7 @@ using Migration = TA.TaskMigration.TATaskMigration;
 
 namespace TATaskMigration.Tests
 {
-    /// <summary>J4 keystroke command; J5 mouse scroll and mouse move commands.</summary>
+    /// <summary>Keystroke command; mouse scroll and mouse move commands.</summary>
     [Collection("Migration")]
     public class KeystrokeAndMouseTests
     {

@@ -13,7 +13,7 @@ using Migration = TA.TaskMigration.TATaskMigration;
 
 namespace TATaskMigration.Tests
 {
-    /// <summary>J10 reports, J12 logs and J13 visual logs.</summary>
+    /// <summary>Reports, logs and visual logs.</summary>
     [Collection("Migration")]
     public class ReportAndLogTests
     {

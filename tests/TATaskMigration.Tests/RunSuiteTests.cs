@@ -8,7 +8,7 @@ using Migration = TA.TaskMigration.TATaskMigration;
 
 namespace TATaskMigration.Tests
 {
-    /// <summary>J11: a run suite migrated, then its properties edited.</summary>
+    /// <summary>A run suite migrated, then its properties edited.</summary>
     [Collection("Migration")]
     public class RunSuiteTests
     {

@@ -9,7 +9,7 @@ using Migration = TA.TaskMigration.TATaskMigration;
 
 namespace TATaskMigration.Tests
 {
-    /// <summary>J1: a task built command by command and saved.</summary>
+    /// <summary>A task built command by command and saved.</summary>
     [Collection("Migration")]
     public class TaskBuildingTests
     {
@@ -23,7 +23,7 @@ namespace TATaskMigration.Tests
         [Fact]
         public void SavedTaskHoldsCommandsWithListAndArrayParameters()
         {
-            string path = Path.Combine(fixture.NewFolder("j1"), "Tasks", "Demo.amc");
+            string path = Path.Combine(fixture.NewFolder("task"), "Tasks", "Demo.amc");
             Migration migration = new Migration();
             migration.CreateTask();
             migration.CreateCommand("MWCCommand", "WaitV1");

@@ -11,7 +11,7 @@ using Migration = TA.TaskMigration.TATaskMigration;
 
 namespace TATaskMigration.Tests
 {
-    /// <summary>J2 and J3: variables, windows and properties saved with the task.</summary>
+    /// <summary>Variables, windows and properties saved with the task.</summary>
     [Collection("Migration")]
     public class VariableAndWindowTests
     {

@@ -12,7 +12,7 @@ using Migration = TA.TaskMigration.TATaskMigration;
 
 namespace TATaskMigration.Tests
 {
-    /// <summary>J9: an old workflow diagram migrated into a Workflow task.</summary>
+    /// <summary>An old workflow diagram migrated into a Workflow task.</summary>
     [Collection("Migration")]
     public class WorkflowTests
     {
