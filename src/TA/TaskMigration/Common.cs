@@ -132,14 +132,12 @@ namespace TA.TaskMigration
 
         public static string GetAAS6XApplicationPath()
         {
-            string appFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"My AAS Apps");
-            return appFolder;
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"My AAS Apps");
         }
 
         public static string GetAAS70ApplicationPath()
         {
-            string appFolder = Path.Combine(GetApplicationPath(), @"AAS70Apps");
-            return appFolder;
+            return Path.Combine(GetApplicationPath(), @"AAS70Apps");
         }
 
         /// <summary>

@@ -62,15 +62,15 @@ namespace TA.TaskMigration
                     // character count of the report type name.
                     pbr.BaseStream.Seek(0, System.IO.SeekOrigin.Begin);
                     nLen = pbr.ReadInt32();
-                    string str4 = Convert.ToString(pbr.ReadInt32());
                     nLen = pbr.ReadInt32();
                     nLen = pbr.ReadInt32();
                     nLen = pbr.ReadInt32();
                     nLen = pbr.ReadInt32();
-                    string str = new string(pbr.ReadChars(nLen));
+                    nLen = pbr.ReadInt32();
+                    string reportTypeName = new string(pbr.ReadChars(nLen));
                     for (int i = 0; i < sReportTypes.Length; i++)
                     {
-                        if (sReportTypes[i].ToLower().Equals(str.ToLower()))
+                        if (sReportTypes[i].ToLower().Equals(reportTypeName.ToLower()))
                         {
                             ReportEntry.ReportType = (TA.Core.CommonFiles.Report.Report.ReportTypes)i;
                             break;
@@ -283,8 +283,7 @@ namespace TA.TaskMigration
             if (File.Exists(filename))
             {
                 StreamReader sr = new StreamReader(filename);
-                string text = File.ReadAllText(filename);
-                if (!string.IsNullOrEmpty(text))
+                if (!string.IsNullOrEmpty(File.ReadAllText(filename)))
                 {
                     do
                     {

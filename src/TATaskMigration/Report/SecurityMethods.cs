@@ -9,7 +9,7 @@ namespace TATaskMigration.Report
 {
     public class SecurityMethods
     {
-        private byte[] key1 = Encoding.ASCII.GetBytes("KEY_PLACEHOLDER");
+        private byte[] defaultKey = Encoding.ASCII.GetBytes("KEY_PLACEHOLDER");
 
         public string EncryptString(string PlainText, string Key)
         {
@@ -20,7 +20,7 @@ namespace TATaskMigration.Report
 
 
                 MD5CryptoServiceProvider myMD5Hasher = new MD5CryptoServiceProvider();
-                Byte[] key = myMD5Hasher.ComputeHash(Key == null ? key1 : Encoding.ASCII.GetBytes(Key));
+                Byte[] key = myMD5Hasher.ComputeHash(Key == null ? defaultKey : Encoding.ASCII.GetBytes(Key));
 
                 TripleDESCryptoServiceProvider myTripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
                 myTripleDESCryptoServiceProvider.Key = key;
@@ -51,11 +51,10 @@ namespace TATaskMigration.Report
         {
             try
             {
-                UTF8Encoding myutf8 = new UTF8Encoding();
                 byte[] EncryptedBytes;
 
                 MD5CryptoServiceProvider myMD5Hasher = new MD5CryptoServiceProvider();
-                Byte[] key = myMD5Hasher.ComputeHash(Key == null ? key1 : Encoding.ASCII.GetBytes(Key));
+                Byte[] key = myMD5Hasher.ComputeHash(Key == null ? defaultKey : Encoding.ASCII.GetBytes(Key));
 
                 TripleDESCryptoServiceProvider myTripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
                 myTripleDESCryptoServiceProvider.Key = key;
@@ -89,7 +88,7 @@ namespace TATaskMigration.Report
                 byte[] DecryptedBytes;
 
                 MD5CryptoServiceProvider myMD5Hasher = new MD5CryptoServiceProvider();
-                Byte[] key = myMD5Hasher.ComputeHash(Key == null ? key1 : Encoding.ASCII.GetBytes(Key));
+                Byte[] key = myMD5Hasher.ComputeHash(Key == null ? defaultKey : Encoding.ASCII.GetBytes(Key));
 
                 TripleDESCryptoServiceProvider myTripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
                 myTripleDESCryptoServiceProvider.Key = key;

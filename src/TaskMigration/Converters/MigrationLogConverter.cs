@@ -28,7 +28,7 @@ namespace TaskMigration.Converters
                 int passed = 0;
                 int failed = 0;
                 int notRun = 0;
-                int failedWOCP = 0;
+                int failedDueToCheckpoint = 0;
                 int disabled = 0;
                 string aaPath = TA.TaskMigration.Common.GetAA70ApplicationPath() + Path.DirectorySeparatorChar;
                 string odir = Path.GetDirectoryName(outputFile);
@@ -90,10 +90,10 @@ namespace TaskMigration.Converters
                             case TestLogs.Failed:
                                 failed++;                                
                                 break;
-                            // A checkpoint failure counts in both failed and failedWOCP.
+                            // A checkpoint failure counts in both failed and failedDueToCheckpoint.
                             case TestLogs.FailedDueToCheckpoint:
                                 failed++;
-                                failedWOCP++;
+                                failedDueToCheckpoint++;
                                 break;
                         }
                         runSuiteLog.StartTime = startTime;
@@ -115,8 +115,8 @@ namespace TaskMigration.Converters
                 runSuiteLogFile.Properties.NotRun = notRun.ToString();
                 runSuiteLogFile.Properties.Passed = passed.ToString();
                 runSuiteLogFile.Properties.Failed = failed.ToString();
-                runSuiteLogFile.Properties.FailedDueToCheckpoint = failedWOCP.ToString();
-                // failedWOCP is left out because those tests are already in failed. Example: 3
+                runSuiteLogFile.Properties.FailedDueToCheckpoint = failedDueToCheckpoint.ToString();
+                // failedDueToCheckpoint is left out because those tests are already in failed. Example: 3
                 // passed, 1 failed, 2 checkpoint failures and 1 disabled give Failed 3,
                 // FailedDueToCheckpoint 2 and Total 7.
                 runSuiteLogFile.Properties.Total = (disabled + notRun + passed + failed).ToString();
@@ -180,12 +180,10 @@ namespace TaskMigration.Converters
                                 case TestLogRowFlags.TestStart:
                                     // Times can contain colons, so they are taken from the whole
                                     // field rather than from columnData[1].
-                                    string strTStart = row[1].Replace(TestLogRowFlags.TestStart + ":", "").Trim(']').Trim();
-                                    _testLogFile.Properties.StartTime = strTStart;
+                                    _testLogFile.Properties.StartTime = row[1].Replace(TestLogRowFlags.TestStart + ":", "").Trim(']').Trim();
                                     break;
                                 case TestLogRowFlags.TestEnd:
-                                    string strTEnd = row[1].Replace(TestLogRowFlags.TestEnd + ":", "").Trim(']').Trim();
-                                    _testLogFile.Properties.EndTime = strTEnd;
+                                    _testLogFile.Properties.EndTime = row[1].Replace(TestLogRowFlags.TestEnd + ":", "").Trim(']').Trim();
                                     break;
                                 case TestLogRowFlags.CheckPointTotal:
                                     _testLogFile.Properties.CPTotal = columnData[1];
@@ -202,9 +200,9 @@ namespace TaskMigration.Converters
                                 case TestLogRowFlags.Status:
                                     if (columnData[1] == TestLogRowFlags.StatusFailure)
                                     {
-                                        int f = 0;
-                                        int.TryParse(_testLogFile.Properties.CPFailed, out f);
-                                        if (f > 0 && errExp == false)
+                                        int checkpointsFailed = 0;
+                                        int.TryParse(_testLogFile.Properties.CPFailed, out checkpointsFailed);
+                                        if (checkpointsFailed > 0 && !errExp)
                                         {
                                             errExp = true;
                                         }
@@ -373,13 +371,13 @@ namespace TaskMigration.Converters
         /// entry with exactly that LineNumber. Otherwise, and on any exception, it returns an empty
         /// string.
         /// </summary>
-        string ConvertToRelativePath(string data, string aaAppPath)
+        string ConvertToRelativePath(string data, string logFile)
         {
             try
             {
                 data = "{ApplicationFolder}" + data + "{/ApplicationFolder}";
                 string imgPath = string.Empty;
-                if (string.IsNullOrEmpty(aaAppPath))
+                if (string.IsNullOrEmpty(logFile))
                 {
                     return string.Empty;
                 }
@@ -388,23 +386,23 @@ namespace TaskMigration.Converters
                     return string.Empty;
                 }
                 // Replace changes every .tsl or .atl anywhere in the path, not only the extension.
-                string dataFile = aaAppPath.Replace(".tsl", "_data");
+                string dataFile = logFile.Replace(".tsl", "_data");
                 dataFile =dataFile.Replace(".atl", "_data");
                 if (!File.Exists(dataFile))
                 {
                     return string.Empty;
                 }
-                TA.Core.CommonFiles.VisualLog.VisualLogFile dat = new TA.Core.CommonFiles.VisualLog.VisualLogFile(dataFile);
-                foreach (TA.Core.CommonFiles.VisualLog.VisualLog ls in dat.Logs)
+                TA.Core.CommonFiles.VisualLog.VisualLogFile visualLogFile = new TA.Core.CommonFiles.VisualLog.VisualLogFile(dataFile);
+                foreach (TA.Core.CommonFiles.VisualLog.VisualLog visualLog in visualLogFile.Logs)
                 {
 
-                    if (ls.LineNumber.Equals(data))
+                    if (visualLog.LineNumber.Equals(data))
                     {
                         imgPath = data;
                         break;
                     }
                 }
-                dat.Close();
+                visualLogFile.Close();
                 return imgPath;
             }
             catch
@@ -421,11 +419,11 @@ namespace TaskMigration.Converters
             string img = string.Empty;
             try
             {
-                int count = 0;
-                int.TryParse(line, out count);
+                int lineNumber = 0;
+                int.TryParse(line, out lineNumber);
                 // line must parse to a positive integer. It names both the image folder and the
                 // image file.
-                if (count <= 0)
+                if (lineNumber <= 0)
                 {
                     return img;
                 }
@@ -437,9 +435,9 @@ namespace TaskMigration.Converters
                 // The trailing separator makes GetDirectoryName return the image folder itself,
                 // line folder included.
                 string imgPath = System.IO.Path.GetDirectoryName(fileName);
-                string aaPath = TA.TaskMigration.Common.GetAA6XApplicationPath();
-                string pPath = TA.TaskMigration.Common.GetAA70ApplicationPath();
-                string dataFolder = dataFile.Replace(pPath, aaPath);
+                string aa6xPath = TA.TaskMigration.Common.GetAA6XApplicationPath();
+                string aa70Path = TA.TaskMigration.Common.GetAA70ApplicationPath();
+                string dataFolder = dataFile.Replace(aa70Path, aa6xPath);
                 // GetFileName of a path ending in a separator is empty. The copy source is
                 // therefore dataFile with GetAA70ApplicationPath replaced by
                 // GetAA6XApplicationPath.
