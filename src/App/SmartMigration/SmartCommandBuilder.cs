@@ -648,8 +648,8 @@ namespace App.SmartMigration
             // both branch on it. For the UI and Java kinds the type key is a control-role key that
             // InitializeProperties does not preset, so the raw data must contain it or the indexer
             // throws KeyNotFoundException.
-            string ct = this.ResolveTypeKey(CommandAttibuteName.mSMARTConst_ObjectType.ToString());
-            objectType = this.GetObjectType(this.properties[ct]);
+            string typeKey = this.ResolveTypeKey(CommandAttibuteName.mSMARTConst_ObjectType.ToString());
+            objectType = this.GetObjectType(this.properties[typeKey]);
 
             if (this.Command.Group == "Action")
             {
@@ -659,15 +659,15 @@ namespace App.SmartMigration
                 // mCorAction, 3 mImgAction. The chosen value must be an integer, and an empty one
                 // throws FormatException. Any other PlayMode leaves 0, which every Get*Command
                 // maps to -1.
-                if (this.PlayMode == 1)
+                if (this.PlayMode == (int)TA.TaskMigration.PlayMode.Object)
                 {
                     subCmd = Convert.ToInt32(this.properties[CommandAttibuteName.mSMARTConst_ObjectAction.ToString()]);
                 }
-                else if (this.PlayMode == 2)
+                else if (this.PlayMode == (int)TA.TaskMigration.PlayMode.Coordinate)
                 {
                     subCmd = Convert.ToInt32(this.properties[CommandAttibuteName.mSMARTConst_mCorAction.ToString()]);
                 }
-                else if (this.PlayMode == 3)
+                else if (this.PlayMode == (int)TA.TaskMigration.PlayMode.Image)
                 {
                     subCmd = Convert.ToInt32(this.properties[CommandAttibuteName.mSMARTConst_mImgAction.ToString()]);
                 }
@@ -777,10 +777,9 @@ namespace App.SmartMigration
         /// <returns>corresponding command</returns>
         private int GetButtonCommand(int command)
         {
-            int retComm = command;
             // Sub command 1 gets the status into the recorded variable and returns 1; sub command
             // 2 selects and returns 14.
-            switch (retComm)
+            switch (command)
             {
                 case 1:
                     this.commandObject.SelectedAction = AAOABObjectAction.GetStatus;
@@ -801,8 +800,7 @@ namespace App.SmartMigration
         /// <returns>SMART API method</returns>
         private int GetCheckBoxCommand(int command)
         {
-            int retComm = command;
-            switch (retComm)
+            switch (command)
             {
                 // Sub commands 2, 3 and 4 all yield command 13. They differ only in the
                 // SelChkBoxStat value from GetCheckBoxStatus, which is stored as Int16.
@@ -837,8 +835,7 @@ namespace App.SmartMigration
         /// <returns>SMART API method</returns>
         private int GetTextCommand(int command)
         {
-            int retComm = command;
-            switch (retComm)
+            switch (command)
             {
                 case 1:
                     // UseLeftClick chooses LeftClick with ClkType 2; otherwise the action is Click
@@ -872,8 +869,7 @@ namespace App.SmartMigration
         /// <returns>SMART API method</returns>
         private int GetEditCommand(int command)
         {
-            int retComm = command;
-            switch (retComm)
+            switch (command)
             {
                 case 1:
                     this.commandObject.SelectedAction = AAOABObjectAction.GetName;
@@ -909,9 +905,8 @@ namespace App.SmartMigration
         /// <returns>SMART API method</returns>
         private int GetDialogCommand(int command)
         {
-            int retComm = command;
             // This table covers every object type not listed in GetCommandNumber.
-            switch (retComm)
+            switch (command)
             {
                 case 1:
                     this.commandObject.SelectedAction = AAOABObjectAction.GetName;
@@ -935,8 +930,7 @@ namespace App.SmartMigration
         /// <returns>SMART API method</returns>
         private int GetSelectionCommand(int command)
         {
-            int retComm = command;
-            switch (retComm)
+            switch (command)
             {
                 case 1:
                 case 2:
@@ -959,8 +953,7 @@ namespace App.SmartMigration
         /// <returns>SMART API method</returns>
         private int GetTableCommand(int command)
         {
-            int retComm = command;
-            switch (retComm)
+            switch (command)
             {
                 case 1:
                     this.commandObject.SelectedAction = AAOABObjectAction.GetTotalRows;
@@ -1013,10 +1006,9 @@ namespace App.SmartMigration
         /// <returns>under the SMART API method</returns>
         private int GetCoordinateCommand(int command, string text)
         {
-            int retComm = command;
             // ClkType pairs with the action as follows: 2 left, 5 middle, 3 right, 4 double click.
             // ClickCommand uses 1 for a plain click.
-            switch (retComm)
+            switch (command)
             {
                 case 1:
                     this.commandObject.SelectedAction = AAOABObjectAction.LeftClick;
@@ -1086,8 +1078,7 @@ namespace App.SmartMigration
             // command 2 reads the selected text for lists, menus and trees, and the selected index
             // for radio and combo types; sub command 3 does the reverse.
             this.parameterText = this.Command.SetParameter(ParameterName.AssignVar.ToString(), "${" + this.variableName + "}");
-            int retComm = command;
-            switch (retComm)
+            switch (command)
             {
                 case 1:
                     this.commandObject.SelectedAction = AAOABObjectAction.GetTotalItems;
@@ -1144,8 +1135,7 @@ namespace App.SmartMigration
         private int SelectItemCommand(string propName, int commandNum)
         {
             this.parameterText = this.Command.SetParameter(propName, this.variableName);
-            int retComm = commandNum;
-            switch (retComm)
+            switch (commandNum)
             {
                 case 4:
                     this.commandObject.SelectedAction = AAOABObjectAction.SelectItemByIndex;
@@ -1188,9 +1178,8 @@ namespace App.SmartMigration
         /// <returns>command value</returns>
         private CheckBoxStatus GetCheckBoxStatus(int command)
         {
-            int retComm = command;
             // Any other sub command falls back to Check.
-            switch (retComm)
+            switch (command)
             {
                 case 2:
                     return CheckBoxStatus.Check;
@@ -1214,11 +1203,11 @@ namespace App.SmartMigration
         /// Make smartObject details
         /// </summary>
         /// <returns>smart property infomation</returns>
-        private string BuildObjectInfo(bool isImageThree = false)
+        private string BuildObjectInfo(bool isCheckPoint = false)
         {
-            // isImageThree true builds checkPointObject and false builds commandObject. Each call
+            // isCheckPoint true builds checkPointObject and false builds commandObject. Each call
             // replaces SmartObject with a new SMARTInfo and sets IsMigration.
-            if (!isImageThree)
+            if (!isCheckPoint)
             {
                 this.commandObject.SmartObject = new SMARTInfo();
                 this.commandObject.IsMigration = true;
@@ -1279,26 +1268,26 @@ namespace App.SmartMigration
 
             // Attributes are added before text attributes, and the order of entries in the lists
             // is the order they are serialized in.
-            this.AddAttributes(isImageThree);
-            this.AddTextAttributes(isImageThree);
+            this.AddAttributes(isCheckPoint);
+            this.AddTextAttributes(isCheckPoint);
 
-            string propValue = string.Empty;
+            string objectInfo = string.Empty;
             try
             {
-                if (!isImageThree)
+                if (!isCheckPoint)
                 {
-                    propValue = SerializeObjectText(this.commandObject, typeof(AASMARTObjects));
+                    objectInfo = SerializeObjectText(this.commandObject, typeof(AASMARTObjects));
                 }
                 else
                 {
-                    propValue = SerializeObjectText(this.checkPointObject, typeof(AASMARTObjects));
+                    objectInfo = SerializeObjectText(this.checkPointObject, typeof(AASMARTObjects));
                 }
             }
             catch { }
 
             // A serialization failure returns an empty string, so the ObjInfo parameter is empty
             // instead of the build failing.
-            return propValue;
+            return objectInfo;
         }
 
         private string SerializeObjectText(object objValue, Type type)
@@ -1439,9 +1428,9 @@ namespace App.SmartMigration
                 propValue = this.properties[key];
             }
 
-            int index = 0;
+            int parsedValue = 0;
 
-            if (int.TryParse(propValue, out index))
+            if (int.TryParse(propValue, out parsedValue))
             {
                 // Integer x and y values are shifted by the offsets, so "300" with OffsetY 20
                 // becomes "280". Convert.ToInt16 throws OverflowException for values outside
@@ -1464,7 +1453,7 @@ namespace App.SmartMigration
             this.commandObject.SmartObject.AttributeInformation.Add(new AAPropertyInfo(isPositive, propertyName, propValue));
         }
 
-        private void AddCommandAttribute(CommandAttibuteName attributeName, string propertyName, bool isVeritfy = false)
+        private void AddCommandAttribute(CommandAttibuteName attributeName, string propertyName, bool isCheckPoint = false)
         {
             string key = attributeName.ToString();
             int valueIndex = -1;
@@ -1497,7 +1486,7 @@ namespace App.SmartMigration
                     || propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Width).Trim()
                     || propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Height).Trim())
                 {
-                    if (this.properties[CommandAttibuteName.mSMARTConst_AccName.ToString()].ToString().Length == 0)
+                    if (this.properties[CommandAttibuteName.mSMARTConst_AccName.ToString()].Length == 0)
                     {
                         isPositive = true;
                     }
@@ -1533,9 +1522,9 @@ namespace App.SmartMigration
                 propValue = this.properties[key];
             }
 
-            int index = 0;
+            int parsedValue = 0;
 
-            if (int.TryParse(propValue, out index))
+            if (int.TryParse(propValue, out parsedValue))
             {
                 if (propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.x).Trim())
                 {
@@ -1559,7 +1548,7 @@ namespace App.SmartMigration
                 }
             }
 
-            if (isVeritfy)
+            if (isCheckPoint)
             {
                 // For the checkpoint object, IsVerifyPropertySelected replaces the search-area
                 // choice.
@@ -1581,39 +1570,39 @@ namespace App.SmartMigration
         /// <summary>
         /// Decides whether a property of the checkpoint object is selected for matching.
         /// </summary>
-        /// <param name="ct">property name</param>
+        /// <param name="propertyName">property name</param>
         /// <param name="propValue">property value</param>
         /// <returns>true when the property is selected</returns>
-        private bool IsVerifyPropertySelected(string ct, string propValue)
+        private bool IsVerifyPropertySelected(string propertyName, string propValue)
         {
             // Class, Parent, Name, AccPath, and AutomationId under UI Automation are selected
             // whenever their value is non-empty. Java selects position, size and index only when
             // there is no AccName, and always selects Object. Under MicrosoftIE only a non-empty,
             // non-zero ObjectIndex counts. Everything else is unselected. The technology read is
             // commandObject's.
-            if (ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Class).Trim()
-                || ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Parent).Trim()
-                || ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Name).Trim()
-                || ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.AccPath).Trim()
-                || (ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.AutomationId).Trim() && this.commandObject.Technology == AAOABTechnologyType.MicrosoftUIA))
+            if (propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Class).Trim()
+                || propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Parent).Trim()
+                || propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Name).Trim()
+                || propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.AccPath).Trim()
+                || (propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.AutomationId).Trim() && this.commandObject.Technology == AAOABTechnologyType.MicrosoftUIA))
             {
                 if (!string.IsNullOrEmpty(propValue))
                 { return true; }
             }
             else if (this.commandObject.Technology == AAOABTechnologyType.Java)
             {
-                if (ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.x).Trim()
-                    || ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.y).Trim()
-                    || ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.ObjectIndex).Trim()
-                    || ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Width).Trim()
-                    || ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Height).Trim())
+                if (propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.x).Trim()
+                    || propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.y).Trim()
+                    || propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.ObjectIndex).Trim()
+                    || propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Width).Trim()
+                    || propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Height).Trim())
                 {
-                    if (this.properties[CommandAttibuteName.mSMARTConst_AccName.ToString()].ToString().Length == 0)
+                    if (this.properties[CommandAttibuteName.mSMARTConst_AccName.ToString()].Length == 0)
                     {
                         return true;
                     }
                 }
-                else if (ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Object).Trim())
+                else if (propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.Object).Trim())
                 {
                     return true;
                 }
@@ -1621,7 +1610,7 @@ namespace App.SmartMigration
             }
             else if (this.commandObject.Technology == AAOABTechnologyType.MicrosoftIE)
             {
-                if (ct.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.ObjectIndex).Trim())
+                if (propertyName.Trim() == StringEnum.GetStringValue(AAOABObjectPropertyName.ObjectIndex).Trim())
                 {
                     if (!string.IsNullOrEmpty(propValue) && propValue.Trim() != "0")
                     {
@@ -1659,9 +1648,9 @@ namespace App.SmartMigration
             return false;
         }
 
-        private void AddAttributes(bool isImageThree = false)
+        private void AddAttributes(bool isCheckPoint = false)
         {
-            if (isImageThree)
+            if (isCheckPoint)
             {
                 // Every object starts with an unselected, empty Id entry, followed by
                 // AutomationId.
@@ -1672,11 +1661,11 @@ namespace App.SmartMigration
                 this.commandObject.SmartObject.AttributeInformation.Add(new AAPropertyInfo(false, StringEnum.GetStringValue(AAOABObjectPropertyName.Id), string.Empty));
             }
 
-            this.AddCommandAttribute(CommandAttibuteName.constSMARTUI_AutomationId, StringEnum.GetStringValue(AAOABObjectPropertyName.AutomationId), isImageThree);
+            this.AddCommandAttribute(CommandAttibuteName.constSMARTUI_AutomationId, StringEnum.GetStringValue(AAOABObjectPropertyName.AutomationId), isCheckPoint);
 
             // Outside command mode, commandObject takes its values from the checkpoint keys.
             // AccPath is the exception, because it exists only as a command key.
-            if (this.MigrationMode != CommandType.SMARTCommand && !isImageThree)
+            if (this.MigrationMode != CommandType.SMARTCommand && !isCheckPoint)
             {
                 this.AddCheckPointAttribute(CheckPointAttributes.CPSMARTConst_AccName, StringEnum.GetStringValue(AAOABObjectPropertyName.Name));
                 this.AddCheckPointAttribute(CheckPointAttributes.CPSMARTConst_AccValue, StringEnum.GetStringValue(AAOABObjectPropertyName.AccValue));
@@ -1700,19 +1689,19 @@ namespace App.SmartMigration
             }
             else
             {
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_AccName, StringEnum.GetStringValue(AAOABObjectPropertyName.Name), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_AccValue, StringEnum.GetStringValue(AAOABObjectPropertyName.AccValue), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Class, StringEnum.GetStringValue(AAOABObjectPropertyName.Class), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Parent, StringEnum.GetStringValue(AAOABObjectPropertyName.Parent), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Window, StringEnum.GetStringValue(AAOABObjectPropertyName.Window), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_ObjectType, StringEnum.GetStringValue(AAOABObjectPropertyName.Object), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_AccPath, StringEnum.GetStringValue(AAOABObjectPropertyName.AccPath), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_ObjectIndex, StringEnum.GetStringValue(AAOABObjectPropertyName.ObjectIndex), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_x, StringEnum.GetStringValue(AAOABObjectPropertyName.x), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_y, StringEnum.GetStringValue(AAOABObjectPropertyName.y), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Width, StringEnum.GetStringValue(AAOABObjectPropertyName.Width), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Height, StringEnum.GetStringValue(AAOABObjectPropertyName.Height), isImageThree);
-                if (isImageThree)
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_AccName, StringEnum.GetStringValue(AAOABObjectPropertyName.Name), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_AccValue, StringEnum.GetStringValue(AAOABObjectPropertyName.AccValue), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Class, StringEnum.GetStringValue(AAOABObjectPropertyName.Class), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Parent, StringEnum.GetStringValue(AAOABObjectPropertyName.Parent), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Window, StringEnum.GetStringValue(AAOABObjectPropertyName.Window), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_ObjectType, StringEnum.GetStringValue(AAOABObjectPropertyName.Object), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_AccPath, StringEnum.GetStringValue(AAOABObjectPropertyName.AccPath), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_ObjectIndex, StringEnum.GetStringValue(AAOABObjectPropertyName.ObjectIndex), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_x, StringEnum.GetStringValue(AAOABObjectPropertyName.x), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_y, StringEnum.GetStringValue(AAOABObjectPropertyName.y), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Width, StringEnum.GetStringValue(AAOABObjectPropertyName.Width), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Height, StringEnum.GetStringValue(AAOABObjectPropertyName.Height), isCheckPoint);
+                if (isCheckPoint)
                 {
                     this.checkPointObject.SmartObject.AttributeInformation.Add(new AAPropertyInfo(false, StringEnum.GetStringValue(AAOABObjectPropertyName.Role), "AAOABObjectRole_AnyRolesString"));
                     this.checkPointObject.SmartObject.AttributeInformation.Add(new AAPropertyInfo(false, StringEnum.GetStringValue(AAOABObjectPropertyName.ChildSucc), "AAOABObjectRole_AnyRolesString"));
@@ -1722,17 +1711,17 @@ namespace App.SmartMigration
                     this.commandObject.SmartObject.AttributeInformation.Add(new AAPropertyInfo(false, StringEnum.GetStringValue(AAOABObjectPropertyName.Role), "AAOABObjectRole_AnyRolesString"));
                     this.commandObject.SmartObject.AttributeInformation.Add(new AAPropertyInfo(false, StringEnum.GetStringValue(AAOABObjectPropertyName.ChildSucc), "AAOABObjectRole_AnyRolesString"));
                 }
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Description, StringEnum.GetStringValue(AAOABObjectPropertyName.Description), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_ObjectState, StringEnum.GetStringValue(AAOABObjectPropertyName.State), isImageThree);
-                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Action, StringEnum.GetStringValue(AAOABObjectPropertyName.ObjectAction), isImageThree);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Description, StringEnum.GetStringValue(AAOABObjectPropertyName.Description), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_ObjectState, StringEnum.GetStringValue(AAOABObjectPropertyName.State), isCheckPoint);
+                this.AddCommandAttribute(CommandAttibuteName.mSMARTConst_Action, StringEnum.GetStringValue(AAOABObjectPropertyName.ObjectAction), isCheckPoint);
             }
         }
 
         /// <summary>
         /// After AddAttributes, adds the recorded text attribute values as locating properties
         /// </summary>
-        /// <param name="isImageThree"></param>
-        private void AddTextAttributes(bool isImageThree = false)
+        /// <param name="isCheckPoint"></param>
+        private void AddTextAttributes(bool isCheckPoint = false)
         {
             // Without a recorded text attribute line there is nothing to add.
             if (this.textAttributes == null)
@@ -1746,7 +1735,7 @@ namespace App.SmartMigration
                 // and a value containing '=' keeps only the text up to its first '=':
                 // "edtValue=a=b" yields "a".
                 string[] info = this.textAttributes[i].Split(new char[] { this.attributeValueSeparator });
-                if (isImageThree)
+                if (isCheckPoint)
                 {
                     // For the checkpoint object the pair is taken from checkPointTextAttributes at
                     // the same position. That array must be non-null and at least as long as
@@ -1765,7 +1754,7 @@ namespace App.SmartMigration
 
                 if (isExsit)
                 {
-                    if (isImageThree)
+                    if (isCheckPoint)
                     {
                         // Checkpoint text properties are always added unselected.
                         this.checkPointObject.SmartObject.PropertyInformation.Add(new AAPropertyInfo(false, StringEnum.GetStringValue(propertyName), info[1]));
@@ -1850,18 +1839,18 @@ namespace App.SmartMigration
             rls.Add(new AAOABObjectRole("AAOBJECTROLESTRING_COMBOITEM", AAOABObjectType.RootPane));
             rls.Add(new AAOABObjectRole("AAOBJECTROLESTRING_LABEL", AAOABObjectType.Document));
 
-            AAOABObjectRole aOABObjectRole = new AAOABObjectRole(filter.type, AAOABObjectType.ANY);
+            AAOABObjectRole role = new AAOABObjectRole(filter.type, AAOABObjectType.ANY);
 
             // Find returns the first entry whose name is exactly equal, so for names listed more
             // than once (MANAGINGBARLETYPE, COMBOITEM) only the first type is ever returned. An
             // unmatched name gives ANY.
-            AAOABObjectRole aOABObjectRoleFind = rls.Find(new Predicate<AAOABObjectRole>(filter.MatchesName));
-            if (aOABObjectRoleFind != null)
+            AAOABObjectRole foundRole = rls.Find(new Predicate<AAOABObjectRole>(filter.MatchesName));
+            if (foundRole != null)
             {
-                aOABObjectRole = aOABObjectRoleFind;
+                role = foundRole;
             }
 
-            return aOABObjectRole.Type;
+            return role.Type;
         }
 
         /// <summary>
@@ -1871,8 +1860,8 @@ namespace App.SmartMigration
         /// <returns>SMART object type</returns>
         private AAOABObjectType GetJavaObjectType(string type)
         {
-            RoleTypeFilter objPrp = new RoleTypeFilter();
-            objPrp.type = type;
+            RoleTypeFilter filter = new RoleTypeFilter();
+            filter.type = type;
             List<AAOABObjectRole> rls = new List<AAOABObjectRole>();
 
             rls.Add(new AAOABObjectRole("AAMP_Object_ListItem", AAOABObjectType.Edit));
@@ -1914,17 +1903,17 @@ namespace App.SmartMigration
             rls.Add(new AAOABObjectRole("AAOBJECTROLESTRING_BALLOONTIPSTRING", AAOABObjectType.ToolTip));
             rls.Add(new AAOABObjectRole("AAOBJECTROLESTRING_TOOLTIP", AAOABObjectType.Window));
 
-            AAOABObjectRole aOABObjectRole = new AAOABObjectRole(objPrp.type, AAOABObjectType.ANY);
+            AAOABObjectRole role = new AAOABObjectRole(filter.type, AAOABObjectType.ANY);
 
             // The first exact match wins. For EMBEDDEDODJECT, ENTRYFLASH, HEADERSTRING and
             // PAGELIST only the first listed type is returned, and an unmatched name gives ANY.
-            AAOABObjectRole aOABObjectRoleFind = rls.Find(new Predicate<AAOABObjectRole>(objPrp.MatchesRoleName));
-            if (aOABObjectRoleFind != null)
+            AAOABObjectRole foundRole = rls.Find(new Predicate<AAOABObjectRole>(filter.MatchesRoleName));
+            if (foundRole != null)
             {
-                aOABObjectRole = aOABObjectRoleFind;
+                role = foundRole;
             }
 
-            return aOABObjectRole.Type;
+            return role.Type;
         }
 
         /// <summary>
@@ -2006,9 +1995,9 @@ namespace App.SmartMigration
         /// <summary>
         /// To acquire element link in target combox content string,replace some special symbol
         /// </summary>
-        /// <param name="verySrc">combox string content</param>
+        /// <param name="accPath">combox string content</param>
         /// <returns>string content</returns>
-        private string ConvertAccPath(string verySrc)
+        private string ConvertAccPath(string accPath)
         {
             try
             {
@@ -2021,7 +2010,7 @@ namespace App.SmartMigration
                     // elements is left out, one with fewer than four ends the walk, and any other
                     // adds its third element, joined by commas. Example: "r" + (char)31 +
                     // "a=b=c=d" + (char)31 + "e=f=g=h=i=j" gives "c,g".
-                    childSrcs = (verySrc.Split(this.unitSeparator));
+                    childSrcs = (accPath.Split(this.unitSeparator));
 
                     for (int i = 1; i < childSrcs.Length; i++)
                     {
@@ -2057,7 +2046,7 @@ namespace App.SmartMigration
                         // the first of "HWND:", "PAR:" or " WIN:", and its leading number is
                         // raised by one. The first number is prefixed with "/" and later ones with
                         // "|". Example: segments "x", "0HWND:..", "2PAR:..", "end" give "/1|3".
-                        childSrcs = (verySrc.Split(this.pathSeparator));
+                        childSrcs = (accPath.Split(this.pathSeparator));
 
                         for (int i = 1; i < childSrcs.Length - 1; i++)
                         {
@@ -2084,7 +2073,7 @@ namespace App.SmartMigration
                 else
                 {
                     // Any other technology keeps the recorded path unchanged.
-                    return verySrc;
+                    return accPath;
                 }
             }
             catch
