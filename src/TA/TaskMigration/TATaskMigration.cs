@@ -86,9 +86,9 @@ namespace TA.TaskMigration
         /// </summary>
         public bool _isTAServerMigration = false;
         /// <summary>
-        /// Avatar global task name
+        /// Path of the RMS master file
         /// </summary>
-        string avatarGlobalTaskPath;
+        string rmsMasterFilePath;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="TATaskMigration" /> class.
@@ -99,7 +99,7 @@ namespace TA.TaskMigration
             // the next command starts collecting.
             this.mousewheelList = new List<MouseEvent>();
             this._PropertySet = new Dictionary<string, string>();
-            this.avatarGlobalTaskPath = global::Common.Routines.GetApplicationPath() + "Work" + Path.DirectorySeparatorChar + global::Common.AAESConstants.RMSMasterFileName;
+            this.rmsMasterFilePath = global::Common.Routines.GetApplicationPath() + "Work" + Path.DirectorySeparatorChar + global::Common.AAESConstants.RMSMasterFileName;
             // The shared core must be initialized before any task, variable or avatar object is
             // created.
             TA.Core.Shared.Common.Initialize
@@ -149,7 +149,7 @@ namespace TA.TaskMigration
         /// <returns>Parameter set or not</returns>
         public string SetParameter(string parameterName, string value)
         {
-            return this.command.SetParameter(parameterName, (object)value);
+            return this.command.SetParameter(parameterName, value);
         }
 
         /// <summary>
@@ -236,7 +236,7 @@ namespace TA.TaskMigration
                     // written. Any exception ends the whole pass quietly.
                     foreach (TA.Core.TaskModel.CommandModel.ICommand command in ccTask.Commands)
                     {
-                        if (command.AllowSnap == true)
+                        if (command.AllowSnap)
                         {
                             if (command.Parameters != null)
                             {
@@ -574,10 +574,8 @@ namespace TA.TaskMigration
             wndStructure.Title = wndtitle;
             wndStructure.WindowClass = wndclass;
             wndStructure.ApplicationPath = wndapppath;
-            Size sz = new Size(width, height);
-            Point pt = new Point(left, top);
-            wndStructure.WindowSize = sz;
-            wndStructure.Location = pt;
+            wndStructure.WindowSize = new Size(width, height);
+            wndStructure.Location = new Point(left, top);
 
             // Only "Iconic" maps to Minimized, and every other state maps to Normalized. The
             // resolution is always recorded as 800x600.
@@ -668,7 +666,7 @@ namespace TA.TaskMigration
                 this.SetParameter(KeysXml.Keystrokes.ToString(), ControlSerializer.Serialize(insertKeys, typeof(List<KeyStrokeEvent>)));
                 this.SetParameter(KeysXml.Encrypt.ToString(), Encrypt.ToString());
                 this.SetParameter(KeysXml.WndInd.ToString(), windowIndicator);
-                this.SetParameter(KeysXml.Text.ToString(), keystrokeData.ToString());
+                this.SetParameter(KeysXml.Text.ToString(), keystrokeData);
                 this.SetParameter(KeysXml.Delay.ToString(), totalDelay.Trim());
                 this.SetParameter(KeysXml.TotalKeys.ToString(), GetTotalKeyCount(insertKeys).ToString());
 
@@ -939,33 +937,33 @@ namespace TA.TaskMigration
                     string destTestName = Path.GetFileNameWithoutExtension(destTestFile);
                     string destTestFolder = Path.GetDirectoryName(destTestFile);
                     destTestFolder = Path.Combine(destTestFolder, destTestName);
-                    string srcVisualLogsFolder = destTestFolder.Replace(@"AutomatedRuntimes", @"VisualLogs");
+                    string newVisualLogsFolder = destTestFolder.Replace(@"AutomatedRuntimes", @"VisualLogs");
 
 
                     string aa6xeSource = Common.GetAA6XApplicationPath();
                     string aa7xeSource = Common.GetAA70ApplicationPath();
-                    string aa7xeDestination = srcVisualLogsFolder.Replace(aa7xeSource, aa6xeSource);
+                    string oldVisualLogsFolder = newVisualLogsFolder.Replace(aa7xeSource, aa6xeSource);
                     // The suffix is appended straight to the folder name with no separator, so
                     // "...\VisualLogs\T\a" becomes "...\VisualLogs\T\avlogs.avc". Each play then
                     // gets its own subfolder beneath it.
-                    srcVisualLogsFolder += "vlogs.avc";
-                    destTestFolder = srcVisualLogsFolder;
+                    newVisualLogsFolder += "vlogs.avc";
+                    destTestFolder = newVisualLogsFolder;
 
                     // convert to .apc files                                                                        
-                    if (Directory.Exists(aa7xeDestination))
+                    if (Directory.Exists(oldVisualLogsFolder))
                     {
-                        if (!Directory.Exists(srcVisualLogsFolder))
+                        if (!Directory.Exists(newVisualLogsFolder))
                         {
-                            Directory.CreateDirectory(srcVisualLogsFolder);
+                            Directory.CreateDirectory(newVisualLogsFolder);
                         }
 
                         // iterate thru all the plays
-                        foreach (string playFolder in Directory.GetDirectories(aa7xeDestination))
+                        foreach (string playFolder in Directory.GetDirectories(oldVisualLogsFolder))
                         {
-                            srcVisualLogsFolder = Path.Combine(destTestFolder, Path.GetFileNameWithoutExtension(playFolder));
-                            if (!Directory.Exists(srcVisualLogsFolder))
+                            newVisualLogsFolder = Path.Combine(destTestFolder, Path.GetFileNameWithoutExtension(playFolder));
+                            if (!Directory.Exists(newVisualLogsFolder))
                             {
-                                Directory.CreateDirectory(srcVisualLogsFolder);
+                                Directory.CreateDirectory(newVisualLogsFolder);
                             }
 
 
@@ -974,24 +972,24 @@ namespace TA.TaskMigration
                             {
                                 // Each command log folder becomes one .apc file named after the
                                 // folder. A failure inside one folder skips only that .apc file.
-                                string apcfile = Path.Combine(srcVisualLogsFolder, Path.GetFileNameWithoutExtension(logFolder) + ".apc");
+                                string apcfile = Path.Combine(newVisualLogsFolder, Path.GetFileNameWithoutExtension(logFolder) + ".apc");
                                 TA.Core.CommonFiles.VisualLog.VisualLogFile logFile = new TA.Core.CommonFiles.VisualLog.VisualLogFile();
                                 try
                                 {
                                     // iterate thru each line and create entry of it
                                     foreach (string imageFile in Directory.GetFiles(logFolder))
                                     {
-                                        string converted = Path.GetFileName(imageFile);
+                                        string lineLabel = Path.GetFileName(imageFile);
                                         // A file named like "x_12.jpg" is stored as "Line.12.stp".
                                         // A name without '_', or with no number after it, keeps
                                         // its file name as the line label.
-                                        string[] fileParts = converted.Split('_');
+                                        string[] fileParts = lineLabel.Split('_');
                                         if (fileParts.Length > 1)
                                         {
                                             string filePart = fileParts[1].Split('.')[0];
-                                            int value = 0;
-                                            if (int.TryParse(filePart, out value))
-                                                converted = "Line." + value + ".stp";
+                                            int lineNumber = 0;
+                                            if (int.TryParse(filePart, out lineNumber))
+                                                lineLabel = "Line." + lineNumber + ".stp";
                                         }
 
                                         // Every image is re-encoded as JPEG through a memory
@@ -1003,7 +1001,7 @@ namespace TA.TaskMigration
 
                                         // The entry's bitmap gets a stream of its own, since it
                                         // reads from it until the log file is saved.
-                                        TA.Core.CommonFiles.VisualLog.VisualLog entry = new TA.Core.CommonFiles.VisualLog.VisualLog(logFile) { VisualImage = new Bitmap(new MemoryStream(mStream.ToArray())), LineNumber = converted };
+                                        TA.Core.CommonFiles.VisualLog.VisualLog entry = new TA.Core.CommonFiles.VisualLog.VisualLog(logFile) { VisualImage = new Bitmap(new MemoryStream(mStream.ToArray())), LineNumber = lineLabel };
 
                                         logFile.Logs.Add(entry);
                                         mStream.Dispose();
@@ -1043,13 +1041,13 @@ namespace TA.TaskMigration
 
                 if (Directory.Exists(sourcePath))
                 {
-                    if (Directory.Exists(destinationPath) == false)
+                    if (!Directory.Exists(destinationPath))
                     {
                         Directory.CreateDirectory(destinationPath);
                     }
                     // With CopyFiles false, only the top destination folder is created, and
                     // subfolders are not visited.
-                    if (CopyFiles == true)
+                    if (CopyFiles)
                     {
                         foreach (string fls in Directory.GetFiles(sourcePath))
                         {
@@ -1287,8 +1285,8 @@ namespace TA.TaskMigration
             try
             {
                 TA.Core.TaskModel.ITask ccTask;
-                frmWorkFlow f = new frmWorkFlow();
-                result = f.LoadWorkflowFromXml(srcFile, destFile, out ccTask);
+                frmWorkFlow workflowForm = new frmWorkFlow();
+                result = workflowForm.LoadWorkflowFromXml(srcFile, destFile, out ccTask);
                 if (ccTask != null && string.IsNullOrEmpty(result))
                 {
                     // On a server migration, the workflow file and its parent folder path with
@@ -1323,8 +1321,8 @@ namespace TA.TaskMigration
             string result = string.Empty;
             try
             {
-                ReportMigrationClass RMC = new ReportMigrationClass();
-                result = RMC.ConvertToMyCoreTypeReportFile(srcFile, destFile);
+                ReportMigrationClass reportMigration = new ReportMigrationClass();
+                result = reportMigration.ConvertToMyCoreTypeReportFile(srcFile, destFile);
                 if (string.IsNullOrEmpty(result))
                 {
                     if (destFile.Contains("RuntimeFiles") && _isTAServerMigration)
@@ -1352,13 +1350,13 @@ namespace TA.TaskMigration
             // PropertyTable.csv is looked for in the same folder as the source file. Rows are read
             // until the first one whose first column equals the file name, and only that row is
             // applied.
-            string validatefile = srcfile.Replace(Path.GetFileName(srcfile), "PropertyTable.csv");
-            if (File.Exists(validatefile))
+            string propertyTablePath = srcfile.Replace(Path.GetFileName(srcfile), "PropertyTable.csv");
+            if (File.Exists(propertyTablePath))
             {
-                StreamReader oCSVFile = new StreamReader(validatefile);
+                StreamReader oCSVFile = new StreamReader(propertyTablePath);
                 // The file is read in full once only to skip empty tables. The reader then starts
                 // again from the first line.
-                if (!string.IsNullOrEmpty(File.ReadAllText(validatefile)))
+                if (!string.IsNullOrEmpty(File.ReadAllText(propertyTablePath)))
                 {
                     do
                     {
@@ -1545,7 +1543,7 @@ namespace TA.TaskMigration
             {
                 // The register path is rebuilt on every call from the current application path.
                 // The name and folder are split at the last Path.DirectorySeparatorChar.
-                avatarGlobalTaskPath = global::Common.Routines.GetApplicationPath() + "Work" + Path.DirectorySeparatorChar + global::Common.AAESConstants.RMSMasterFileName;
+                rmsMasterFilePath = global::Common.Routines.GetApplicationPath() + "Work" + Path.DirectorySeparatorChar + global::Common.AAESConstants.RMSMasterFileName;
                 string taskFileName = string.Empty;
                 string taskFolderPath = string.Empty;
                 if (!string.IsNullOrEmpty(taskFilePath) && taskFilePath.Contains("RuntimeFiles"))
@@ -1559,18 +1557,18 @@ namespace TA.TaskMigration
                 if (string.IsNullOrEmpty(isResult) && taskFilePath.Contains("RuntimeFiles"))
                 {
 
-                    if (!File.Exists(avatarGlobalTaskPath))
+                    if (!File.Exists(rmsMasterFilePath))
                     {
                         // A missing register is first written as an empty RMSMaster, so the read
                         // below always finds a file.
-                        global::Common.DataAccess.WriteXmlFile<global::Common.RMSMaster>(new global::Common.RMSMaster(), avatarGlobalTaskPath);
+                        global::Common.DataAccess.WriteXmlFile<global::Common.RMSMaster>(new global::Common.RMSMaster(), rmsMasterFilePath);
                     }
-                    if (File.Exists(avatarGlobalTaskPath))
+                    if (File.Exists(rmsMasterFilePath))
                     {
                         global::Common.RMSFile file = new global::Common.RMSFile();
-                        global::Common.Result<global::Common.RMSMaster> rmsMaster = global::Common.DataAccess.ReadFromXmlFile<global::Common.RMSMaster>(avatarGlobalTaskPath);
-                        int max = 0;
-                        if (rmsMaster.IsSuccess == false)
+                        global::Common.Result<global::Common.RMSMaster> rmsMaster = global::Common.DataAccess.ReadFromXmlFile<global::Common.RMSMaster>(rmsMasterFilePath);
+                        int nextId = 0;
+                        if (!rmsMaster.IsSuccess)
                         {
                             return "FailedToReadRMSMaster";
                         }
@@ -1581,38 +1579,38 @@ namespace TA.TaskMigration
                             // from deleted entries.
                             if (rmsMaster.Value == null)
                             {
-                                max = 1;
+                                nextId = 1;
                             }
                             else if (rmsMaster.Value.RMSFiles != null)
                             {
                                 if (rmsMaster.Value.RMSFiles.Count() > 0)
                                 {
-                                    max = rmsMaster.Value.RMSFiles.Max(x => x.Id);
-                                    max++;
+                                    nextId = rmsMaster.Value.RMSFiles.Max(x => x.Id);
+                                    nextId++;
                                 }
                                 else
                                 {
-                                    max = 1;
+                                    nextId = 1;
                                 }
                             }
                             else
                             {
-                                max = 1;
+                                nextId = 1;
                             }
                         }
                         
                         // An entry is matched by folder and file name, compared
                         // case-insensitively, and only among entries not marked deleted. A match
                         // is updated in place rather than added again.
-                        List<global::Common.RMSFile> objList = rmsMaster.Value.RMSFiles.Where(c => c.TaskFilePath.ToLower() == taskFolderPath.ToLower() && c.TaskFileName.ToLower() == taskFileName.ToLower() && c.IsDeleted == false).ToList();
+                        List<global::Common.RMSFile> matchingFiles = rmsMaster.Value.RMSFiles.Where(c => c.TaskFilePath.ToLower() == taskFolderPath.ToLower() && c.TaskFileName.ToLower() == taskFileName.ToLower() && !c.IsDeleted).ToList();
                         DateTime dtFile = DateTime.Now;
                         if (!string.IsNullOrEmpty(dateofFileCreated))
                         {
                             DateTime.TryParse(dateofFileCreated, out dtFile);
                         }
-                        if (objList.Count > 0)
+                        if (matchingFiles.Count > 0)
                         {
-                            int i = rmsMaster.Value.RMSFiles.IndexOf(objList[0]);
+                            int i = rmsMaster.Value.RMSFiles.IndexOf(matchingFiles[0]);
                             file = rmsMaster.Value.RMSFiles[i];
                             file.IsDeleted = false;
                             file.LastClientUpload = string.Empty;
@@ -1621,14 +1619,14 @@ namespace TA.TaskMigration
                             file.TaskFilePath = taskFolderPath;
                             // When no fileType is passed, the type is resolved from the folder and
                             // name joined with no separator between them.
-                            file.Type = string.IsNullOrEmpty(fileType) ? FileTypeResolver.GetTaskType(taskFolderPath + "" + taskFileName) : fileType;
+                            file.Type = string.IsNullOrEmpty(fileType) ? FileTypeResolver.GetTaskType(taskFolderPath + taskFileName) : fileType;
                             file.DateCreated = dateofFileCreated;
                             file.DateModified = dateofFileCreated;
                             rmsMaster.Value.RMSFiles[i] = file;
                         }
                         else
                         {
-                            file.Id = max;
+                            file.Id = nextId;
                             file.DateCreated = dateofFileCreated;
                             file.DateModified = dateofFileCreated;
                             file.IsDeleted = false;
@@ -1645,12 +1643,12 @@ namespace TA.TaskMigration
                                 file.TaskFilePath = taskFolderPath;
                             }
 
-                            file.Type = string.IsNullOrEmpty(fileType) ? FileTypeResolver.GetTaskType(taskFolderPath + "" + taskFileName) : fileType;
+                            file.Type = string.IsNullOrEmpty(fileType) ? FileTypeResolver.GetTaskType(taskFolderPath + taskFileName) : fileType;
                             rmsMaster.Value.RMSFiles.Add(file);
                         }
                         // The whole register is rewritten on every call. Returning
                         // "FailedToReadRMSMaster" means nothing was changed.
-                        global::Common.DataAccess.WriteXmlFile<global::Common.RMSMaster>(rmsMaster.Value, avatarGlobalTaskPath);
+                        global::Common.DataAccess.WriteXmlFile<global::Common.RMSMaster>(rmsMaster.Value, rmsMasterFilePath);
 
                     }
                 }
@@ -1680,7 +1678,7 @@ namespace TA.TaskMigration
                 // settings block.
                 string[] lines = File.ReadAllLines(srcFile, Encoding.ASCII);
                 string path = string.Empty;
-                bool tests = false;
+                bool inSettingsBlock = false;
                 int i = 0;
                 string dirPath = Path.GetDirectoryName(destFile);
                 if (!Directory.Exists(dirPath))
@@ -1700,8 +1698,8 @@ namespace TA.TaskMigration
                         path = path.Replace("AutomatedRuntimes", "RuntimeFiles");
                         path = path.Replace("RuntimeFiles.amc", "AutomatedRuntimes.ams");
 
-                        TA.Core.CommonFiles.RunSuite.TestInfo test1 = new TA.Core.CommonFiles.RunSuite.TestInfo(path, string.Empty, true);
-                        runsuite.AddTestEntry(test1);
+                        TA.Core.CommonFiles.RunSuite.TestInfo newTest = new TA.Core.CommonFiles.RunSuite.TestInfo(path, string.Empty, true);
+                        runsuite.AddTestEntry(newTest);
                     }
                     else if (lines[index].Contains("ParamSettings"))
                     {
@@ -1714,20 +1712,20 @@ namespace TA.TaskMigration
                         {
                             runsuite.TestSet = param[5];
                         }
-                        tests = true;
+                        inSettingsBlock = true;
                     }
                     else if (lines[index].Contains("ConstantSetting"))
                     {
-                        tests = false;
+                        inSettingsBlock = false;
                     }
-                    else if (tests)
+                    else if (inSettingsBlock)
                     {
                         // Inside the settings block, the i-th line applies to the i-th test entry.
                         // "Default" keeps the entry unchanged but still advances i. More lines
                         // than tests throw, and the exception message becomes the result.
                         if (!lines[index].Equals("Default"))
                         {
-                            TA.Core.CommonFiles.RunSuite.TestInfo test = new TA.Core.CommonFiles.RunSuite.TestInfo(runsuite.TestFiles[i].TestFilePath, lines[index].ToString(), true);
+                            TA.Core.CommonFiles.RunSuite.TestInfo test = new TA.Core.CommonFiles.RunSuite.TestInfo(runsuite.TestFiles[i].TestFilePath, lines[index], true);
                             runsuite.UpdateTestEntry(test, i);
                         }
                         i++;
@@ -1934,13 +1932,13 @@ namespace TA.TaskMigration
         public bool IsavatarPresent(string avtarId, bool IsGlobal)
         {
             bool IsPresent = false;
-            bool flag = false;
+            bool openedHere = false;
             try
             {
                 if (IsGlobal)
                 {
-                    string Path = Common.GetAA70ApplicationPath() + @"\Work\";
-                    if (File.Exists(Path + "Master.uob"))
+                    string workFolder = Common.GetAA70ApplicationPath() + @"\Work\";
+                    if (File.Exists(workFolder + "Master.uob"))
                     {
                         if (!TA.Common.Routines.IsGlobalAvatarFileOpened())
                         {
@@ -1948,8 +1946,8 @@ namespace TA.TaskMigration
                             // Otherwise this.aFile, left open by an earlier call, is searched, and
                             // only a file opened here is closed. Local avatars always report
                             // false.
-                            aFile = new TA.Core.CommonFiles.Avatar.AvatarFile(Path + "Master.uob");
-                            flag = true;
+                            aFile = new TA.Core.CommonFiles.Avatar.AvatarFile(workFolder + "Master.uob");
+                            openedHere = true;
                         }
                         foreach (TA.Core.CommonFiles.Avatar.Avatar av in aFile.Avatars)
                         {
@@ -1959,7 +1957,7 @@ namespace TA.TaskMigration
                                 break;
                             }
                         }
-                        if (flag)
+                        if (openedHere)
                         {
                             aFile.Close();
                         }
@@ -2104,22 +2102,22 @@ namespace TA.TaskMigration
                 {
                     if (IsGlobal)
                     {
-                        string globalFile = Common.GetAA70ApplicationPath() + @"\Work\";
+                        string workFolder = Common.GetAA70ApplicationPath() + @"\Work\";
                         {
-                            if (!Directory.Exists(globalFile))
+                            if (!Directory.Exists(workFolder))
                             {
-                                Directory.CreateDirectory(globalFile);
+                                Directory.CreateDirectory(workFolder);
                             }
                         }
 
-                        if (File.Exists(globalFile + "Master.uob"))
+                        if (File.Exists(workFolder + "Master.uob"))
                         {
-                            this.aFile = new TA.Core.CommonFiles.Avatar.AvatarFile(globalFile + "Master.uob");
+                            this.aFile = new TA.Core.CommonFiles.Avatar.AvatarFile(workFolder + "Master.uob");
                         }
                         else
                         {
                             this.aFile = new TA.Core.CommonFiles.Avatar.AvatarFile();
-                            this.aFile.FilePath = globalFile + "Master.uob";
+                            this.aFile.FilePath = workFolder + "Master.uob";
                         }
                     }
                 }
@@ -2189,19 +2187,19 @@ namespace TA.TaskMigration
                     // The sub-record in field 7 splits on 0xE0: 1 is the state, 2 the class, 5 and
                     // 6 the width and height, and 8 the application path. Left, top, width and
                     // height must fit Int16, or the error text is returned.
-                    string[] Resolution = WindowProperty[7].Split(Convert.ToChar(0xE0));
-                    this._avatar.WindowClass = Resolution[2];
-                    this._avatar.WindowWidth = Convert.ToInt16(Resolution[5]);
-                    this._avatar.WindowHeight = Convert.ToInt16(Resolution[6]);
-                    if (Resolution[1] == "Normalized")
+                    string[] windowDetails = WindowProperty[7].Split(Convert.ToChar(0xE0));
+                    this._avatar.WindowClass = windowDetails[2];
+                    this._avatar.WindowWidth = Convert.ToInt16(windowDetails[5]);
+                    this._avatar.WindowHeight = Convert.ToInt16(windowDetails[6]);
+                    if (windowDetails[1] == "Normalized")
                     {
                         this._avatar.WindowState = default(TA.Core.Shared.Enums.WindowStates);
                     }
-                    else if (Resolution[1] == "Iconic")
+                    else if (windowDetails[1] == "Iconic")
                     {
                         this._avatar.WindowState = TA.Core.Shared.Enums.WindowStates.Minimized;
                     }
-                    this._avatar.ApplicationPath = Resolution[8];
+                    this._avatar.ApplicationPath = windowDetails[8];
                     this._avatar.WindowHandle = IntPtr.Zero;
                 }
                 // The property map is filled only once per instance. A second fill would throw on
@@ -2257,7 +2255,7 @@ namespace TA.TaskMigration
                     // no node matches, the node is built but left unattached. The returned result
                     // is the one from the lookup.
                     result = this.SetPropertyToAvatarNodes(objNode, strNode, role);
-                    result = this.SetProperityToRootNodes(parentObjNode, parentIndex, objNode);
+                    result = this.AddToNamedNode(parentObjNode, parentIndex, objNode);
                 }
             }
             catch (Exception ex)
@@ -2268,13 +2266,13 @@ namespace TA.TaskMigration
         }
 
         /// <summary>
-        /// To set the properties to root node
+        /// Adds the node under the node whose Name equals the parent index
         /// </summary>
         /// <param name="parentObjNode">Parent node</param>
         /// <param name="parentIndex">Parent node value</param>
         /// <param name="objNode">node</param>
         /// <returns>returns the result</returns>
-        private string SetProperityToRootNodes(TA.Core.CommonFiles.Avatar.ObjectNode parentObjNode, string parentIndex, TA.Core.CommonFiles.Avatar.ObjectNode objNode)
+        private string AddToNamedNode(TA.Core.CommonFiles.Avatar.ObjectNode parentObjNode, string parentIndex, TA.Core.CommonFiles.Avatar.ObjectNode objNode)
         {
             string result = string.Empty;
             try
@@ -2296,7 +2294,7 @@ namespace TA.TaskMigration
                         if (assignedParent.Equals(parentIndex))
                         {
                             tempObjNode = parentObjNode.ChildObjects[i];
-                            SetProperityToRootNodes(tempObjNode, parentIndex, objNode);
+                            AddToNamedNode(tempObjNode, parentIndex, objNode);
                             break;
                         }
                         else
@@ -2304,7 +2302,7 @@ namespace TA.TaskMigration
                             tempObjNode = parentObjNode.ChildObjects[i];
                             if (tempObjNode.ChildObjects.Count > 0)
                             {
-                                SetProperityToRootNodes(tempObjNode, parentIndex, objNode);
+                                AddToNamedNode(tempObjNode, parentIndex, objNode);
                             }
                         }
                     }
@@ -2326,28 +2324,28 @@ namespace TA.TaskMigration
         {
             StringBuilder strB = new StringBuilder();
             string result = string.Empty;
-            char cDeletype1 = Convert.ToChar(0x10);
-            char cDeletype2 = Convert.ToChar(0x0F);
-            string[] str = null;
+            char segmentSeparator = Convert.ToChar(0x10);
+            char partSeparator = Convert.ToChar(0x0F);
+            string[] segments = null;
             try
             {
                 // The text before the first 0x10 separator is skipped. Each later segment is split
                 // on 0x0F. Segments with exactly 5 parts are skipped, a segment with fewer than 4
                 // parts ends the scan, and otherwise part 2 is appended.
-                str = property.Split(cDeletype1);
-                for (int i = 1; i < str.Length; i++)
+                segments = property.Split(segmentSeparator);
+                for (int i = 1; i < segments.Length; i++)
                 {
-                    string[] strSplit = str[i].Split(cDeletype2);
+                    string[] parts = segments[i].Split(partSeparator);
 
-                    if (strSplit.Length != 5)
+                    if (parts.Length != 5)
                     {
-                        if (strSplit.Length < 4) break;
+                        if (parts.Length < 4) break;
                         {
                             if (strB.Length > 0)
                             {
                                 strB.Append("");
                             }
-                            strB.Append(strSplit[2]);
+                            strB.Append(parts[2]);
 
                         }
                     }
@@ -2407,14 +2405,14 @@ namespace TA.TaskMigration
                     // after the 0xE6 split becomes htmlTagName. When that part contains "~SAACT~",
                     // only the text before the first 0xE8 is kept.
                     string[] controlTypes = nodeProperty[18].Split(Convert.ToChar(0xE5));
-                    string[] tempControlTypes = controlTypes[0].Split(Convert.ToChar(0xE6).ToString().ToCharArray());
+                    string[] tempControlTypes = controlTypes[0].Split(Convert.ToChar(0xE6));
                     if (AAObjectAccessBridge.AAOABTechnologyType.WebAccessibility.ToString() != _avatar.Technology)
                     {
                         if (tempControlTypes.Length > 1)
                         {
                             if (tempControlTypes[1].Contains("~SAACT~"))
                             {
-                                string[] strTagname = tempControlTypes[1].Split(Convert.ToChar(0xE8).ToString().ToCharArray());
+                                string[] strTagname = tempControlTypes[1].Split(Convert.ToChar(0xE8));
                                 objNode.Attributes.Add("htmlTagName", strTagname[0]);
                             }
                             else
@@ -2523,13 +2521,13 @@ namespace TA.TaskMigration
 
                 // X and Y are the centre of the control in absolute coordinates, using integer
                 // division. Example: left 100 and width 41 give X = 100 + 20 = 120.
-                int Left = System.Convert.ToInt32(nodeProperty[5]) + System.Convert.ToInt16(nodeProperty[7]) / 2;
+                int centerX = System.Convert.ToInt32(nodeProperty[5]) + System.Convert.ToInt16(nodeProperty[7]) / 2;
 
-                int Top = System.Convert.ToInt32(nodeProperty[6]) + System.Convert.ToInt16(nodeProperty[8]) / 2;
+                int centerY = System.Convert.ToInt32(nodeProperty[6]) + System.Convert.ToInt16(nodeProperty[8]) / 2;
 
 
-                objNode.Attributes.Add("X", Left.ToString());
-                objNode.Attributes.Add("Y", Top.ToString());
+                objNode.Attributes.Add("X", centerX.ToString());
+                objNode.Attributes.Add("Y", centerY.ToString());
 
                 objNode.Attributes.Add("Index", nodeProperty[13]);
                 objNode.Attributes.Add("DefaultAction", nodeProperty[14]);
@@ -2540,10 +2538,10 @@ namespace TA.TaskMigration
                     // 0xEC into a code and a value. Only codes present in _PropertySet are kept,
                     // under the mapped name. An entry whose Add throws is skipped, and the
                     // remaining entries are still processed.
-                    string[] proprties = nodeProperty[16].Split(Convert.ToChar(0xEA));
-                    foreach (string prp in proprties)
+                    string[] propertyEntries = nodeProperty[16].Split(Convert.ToChar(0xEA));
+                    foreach (string entry in propertyEntries)
                     {
-                        String[] individualProp = prp.Split(Convert.ToChar(0xEC));
+                        String[] individualProp = entry.Split(Convert.ToChar(0xEC));
                         string attribute = string.Empty;
                         bool found = _PropertySet.TryGetValue(individualProp[0], out attribute);
                         if (found)
@@ -2638,66 +2636,66 @@ namespace TA.TaskMigration
         public void SetSmartRecorderCommand(string CommandString, string WindowIndicator, string ImageIndicator, string AvatarID, int PlayModeType, int CaptureTech, int CommandSource, string ImagePath, int CommandType, string objectID, int XPos, int YPos, string ImagePer, bool IsMClick, string checkedproperties)
         {
             this.command.InitializeParameters();
-            SmartCommandBuilder ss = new SmartCommandBuilder();
-            ss.RawData = CommandString;
-            ss.AvatarId = AvatarID;
-            ss.ImageIndex = ImageIndicator;
-            ss.WindowIndex = AvatarID;
-            ss.PlayMode = PlayModeType;
-            ss.TechnologyKind = CaptureTech;
-            ss.CommandOption = CommandSource;
-            ss.Command = this.command;
-            ss.WindowIndex = WindowIndicator;
-            ss.ObjectId = objectID;
+            SmartCommandBuilder builder = new SmartCommandBuilder();
+            builder.RawData = CommandString;
+            builder.AvatarId = AvatarID;
+            builder.ImageIndex = ImageIndicator;
+            builder.WindowIndex = AvatarID;
+            builder.PlayMode = PlayModeType;
+            builder.TechnologyKind = CaptureTech;
+            builder.CommandOption = CommandSource;
+            builder.Command = this.command;
+            builder.WindowIndex = WindowIndicator;
+            builder.ObjectId = objectID;
 
             //Start SRI property offests from title bar for accurate playback
 
             TA.Core.TaskModel.WindowModel.WindowStructure WS = GetWindowStructFromAvatar(WindowIndicator, CommandSource, AvatarID);
 
-            ss.OffsetX = WS.Location.X;
-            ss.OffsetY = WS.Location.Y;
+            builder.OffsetX = WS.Location.X;
+            builder.OffsetY = WS.Location.Y;
 
             //End
-            ss.commandObject.Percentage = ImagePer;
-            ss.UseLeftClick = IsMClick;
-            ss.RawCheckPointData = checkedproperties;
+            builder.commandObject.Percentage = ImagePer;
+            builder.UseLeftClick = IsMClick;
+            builder.RawCheckPointData = checkedproperties;
 
             // Mouse coordinates become relative to the window location from
             // GetWindowStructFromAvatar. Example: XPos 500 with the window at X 120 gives "380".
             // An unknown source gives location 0,0, so the coordinates are left as they are.
-            ss.commandObject.MouseX = (XPos - WS.Location.X).ToString();
-            ss.commandObject.MouseY = (YPos - WS.Location.Y).ToString();
-            ss.AvatarUid = string.Empty;
+            builder.commandObject.MouseX = (XPos - WS.Location.X).ToString();
+            builder.commandObject.MouseY = (YPos - WS.Location.Y).ToString();
+            builder.AvatarUid = string.Empty;
 
             // A CommandType outside 0 to 2 leaves MigrationMode at whatever the builder already
             // holds.
             switch (CommandType)
             {
                 case 0:
-                    ss.MigrationMode = TA.TaskMigration.CommandType.SMARTCommand;
+                    builder.MigrationMode = TA.TaskMigration.CommandType.SMARTCommand;
                     break;
                 case 1:
-                    ss.MigrationMode = TA.TaskMigration.CommandType.SMARTCheckPoint;
+                    builder.MigrationMode = TA.TaskMigration.CommandType.SMARTCheckPoint;
                     break;
                 case 2:
-                    ss.MigrationMode = TA.TaskMigration.CommandType.SMARTIF;
+                    builder.MigrationMode = TA.TaskMigration.CommandType.SMARTIF;
                     break;
             }
 
             if (ImagePath != string.Empty)
             {
-                ss.ThumbnailImage = new System.Drawing.Bitmap(ImagePath);
+                builder.ThumbnailImage = new System.Drawing.Bitmap(ImagePath);
             }
             // The raw lines are split before they are parsed, the technology is resolved after
             // parsing, and the command is built last. The thumbnail is disposed only after the
             // build.
-            ss.SplitRawLines();
-            ss.ParseRawData();
-            ss.commandObject.Technology = ss.ResolveTechnology();
-            ss.BuildCommand();
+            builder.SplitRawLines();
+            builder.ParseRawData();
+            builder.commandObject.Technology = builder.ResolveTechnology();
+            builder.BuildCommand();
             this.command.Validate();
-            if (ss.ThumbnailImage != null) ss.ThumbnailImage.Dispose();
-            ss = null;
+            if (builder.ThumbnailImage != null) builder.ThumbnailImage.Dispose();
+            builder = null;
         }
 
         /// <summary>
@@ -2723,10 +2721,10 @@ namespace TA.TaskMigration
             }
             else if (CommandSource == 3)
             {
-                string Path = Common.GetAA70ApplicationPath() + @"\Work\";
-                if (File.Exists(Path + "Master.uob"))
+                string workFolder = Common.GetAA70ApplicationPath() + @"\Work\";
+                if (File.Exists(workFolder + "Master.uob"))
                 {
-                    TA.Core.CommonFiles.Avatar.AvatarFile aFile = new TA.Core.CommonFiles.Avatar.AvatarFile(Path + "Master.uob");
+                    TA.Core.CommonFiles.Avatar.AvatarFile aFile = new TA.Core.CommonFiles.Avatar.AvatarFile(workFolder + "Master.uob");
                     AAAvatarAccessBridge.AvatarAccessBridge tmpAv = new AAAvatarAccessBridge.AvatarAccessBridge(aFile);
                     TA.Core.TaskModel.WindowModel.WindowStructure RS = tmpAv.GetAvatarWindowDetails(AvatarId);
                     aFile.Close();
@@ -2734,8 +2732,7 @@ namespace TA.TaskMigration
                 }
                 else
                 {
-                    TA.Core.TaskModel.WindowModel.WindowStructure WS = new TA.Core.TaskModel.WindowModel.WindowStructure();
-                    return WS;
+                    return new TA.Core.TaskModel.WindowModel.WindowStructure();
                 }
             }
             return new TA.Core.TaskModel.WindowModel.WindowStructure();
