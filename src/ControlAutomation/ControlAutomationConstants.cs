@@ -28,16 +28,13 @@ namespace ControlAutomation
         public const string GetValue = "Get Value";
         public const string LeftClick = "Left Click";
         public const string RightClick = "Right Click";
-        /// <summary>
-        /// The "2" suffix is part of the name only. The value has no suffix.
-        /// </summary>
-        public const string DoubleClick2 = "Double Click";
-        public const string GetRadioButtonStatus2 = "Get Radio Button Status";
-        public const string SelectRadioButton2 = "Select Radio Button";
+        public const string DoubleClick = "Double Click";
+        public const string GetRadioButtonStatus = "Get Radio Button Status";
+        public const string SelectRadioButton = "Select Radio Button";
         public const string Selected = "Selected";
         public const string Deselected = "Deselected";
-        public const string GetCheckBoxStatus2 = "Get Check Box Status";
-        public const string SetCheckBoxStatus2 = "Set Check Box Status";
+        public const string GetCheckBoxStatus = "Get Check Box Status";
+        public const string SetCheckBoxStatus = "Set Check Box Status";
         public const string Check = "Check";
         public const string Uncheck = "Uncheck";
         public const string Toggle = "Toggle";
@@ -47,26 +44,26 @@ namespace ControlAutomation
         /// apart by value, and only one of them can be a case label in a switch.
         /// </summary>
         public const string GetTextCommand = "Get Text";
-        public const string ClickOnLink2 = "Click on Link";
-        public const string AppendText2 = "Append Text";
-        public const string SetText2 = "Set Text";
-        public const string GetNameText2 = "Get Name Text";
-        public const string GetValueText2 = "Get Value Text";
-        public const string GetNameOfAllChildren2 = "Get Name of All Children";
-        public const string GetValueOfAllChildren2 = "Get Value of All Children";
+        public const string ClickOnLink = "Click on Link";
+        public const string AppendText = "Append Text";
+        public const string SetText = "Set Text";
+        public const string GetNameText = "Get Name Text";
+        public const string GetValueText = "Get Value Text";
+        public const string GetNameOfAllChildren = "Get Name of All Children";
+        public const string GetValueOfAllChildren = "Get Value of All Children";
         public const string GetTotalItems = "Get Total Items";
-        public const string GetSelectedIndex2 = "Get Selected Index";
-        public const string GetSelectedItem2 = "Get Selected Item";
-        public const string SelectItemByIndex2 = "Select Item by Index";
-        public const string SelectItemByText2 = "Select Item by Text";
-        public const string SelectTabByIndex2 = "Select Tab by Index";
-        public const string SelectTabByText2 = "Select Tab by Text";
-        public const string GetCellByIndex2 = "Get Cell by Index";
-        public const string GetCellByText2 = "Get Cell by Text";
+        public const string GetSelectedIndex = "Get Selected Index";
+        public const string GetSelectedItem = "Get Selected Item";
+        public const string SelectItemByIndex = "Select Item by Index";
+        public const string SelectItemByText = "Select Item by Text";
+        public const string SelectTabByIndex = "Select Tab by Index";
+        public const string SelectTabByText = "Select Tab by Text";
+        public const string GetCellByIndex = "Get Cell by Index";
+        public const string GetCellByText = "Get Cell by Text";
         public const string TotalRow = "Total Row";
         public const string TotalColumn = "Total Column";
-        public const string SetCellByIndex2 = "Set Cell by Index";
-        public const string SetCellByText2 = "Set Cell by Text";
+        public const string SetCellByIndex = "Set Cell by Index";
+        public const string SetCellByText = "Set Cell by Text";
         public const string ExportToCsv = "Export to CSV";
         public const string GetTextByIndex = "Get Text by Index";
         public const string GetIndexByText = "Get Index by Text";
@@ -314,7 +311,7 @@ namespace ControlAutomation
         /// (CvalueSubIndexType*, ControlTextType*, ControlByrowtype*) equals the Option* it stands
         /// for, an Option* equals the SetCommandProperty label whose parameters fit it, and a
         /// check_BFL input equals its Ride.InterfaceType name. Empty and PathInitialize are "",
-        /// Coma is "," and SliderControlId is a code of the 1-62 map.
+        /// Comma is "," and SliderControlId is a code of the 1-62 map.
         /// </summary>
         public class IdentifyObjectContants
         {
@@ -495,7 +492,7 @@ namespace ControlAutomation
             public const string Empty = "";
             public const string False = "False";
             public const string PathInitialize = "";
-            public const string Coma = ",";
+            public const string Comma = ",";
             public const string SliderControlId = "9";
             public const string CInputbox = "CInputbox";
             public const string CStaticText = "CStaticText";

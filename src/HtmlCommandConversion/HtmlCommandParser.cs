@@ -11,7 +11,6 @@ namespace HtmlCommandConversion
 	/// </summary>
 	internal class HtmlCommandParser
 	{
-		// Methods
 		public string BuildCommandString(string commandText, bool mapControlTag)
 		{
 			// Splits commandText into key/value fields and copies each recognised field onto
@@ -23,7 +22,6 @@ namespace HtmlCommandConversion
 			// 3.
 			TA.TaskMigration.AAHtmlControl control = new TA.TaskMigration.AAHtmlControl();
 			string result = commandText;
-			string source = commandText;
 			string[] parts;
 			
 			string keyName;
@@ -41,7 +39,7 @@ namespace HtmlCommandConversion
 
 			// Character 229 (0xE5) separates the fields. The same character is written back
 			// between fields when the text is rebuilt below.
-			parts = source.Split(Convert.ToChar(229));
+			parts = commandText.Split(Convert.ToChar(229));
 			// Any exception in the loop ends parsing silently. Examples are a field without the
 			// name/value separator (IndexOf gives -1 and Substring throws), or a number that
 			// Convert.ToInt16 cannot parse or that lies outside -32768..32767. Fields read before
@@ -55,10 +53,10 @@ namespace HtmlCommandConversion
 					// text, so any later separators stay inside the value.
 					keyValue = part.Substring(part.IndexOf(ProcessPatching.ProcessPatcher.DecryptResourceString(7496)) + 1);
 					string keyLower = keyName.ToLower();
-					// Built on first use and cached in LookupTables.LookupR for later calls. Names
+					// Built on first use and cached in LookupTables.FieldNameIndexes for later calls. Names
 					// are lowercased before lookup and the dictionary compares case-sensitively,
 					// so only lowercase entries can ever match.
-					if (LookupTables.LookupR == null)  
+					if (LookupTables.FieldNameIndexes == null)  
 					{
 						// Capacity 0x45 (69) matches the 69 entries, indexes 0 to 68.
 						Dictionary<string, int> keyIndexes = new Dictionary<string, int>(0x45);
@@ -131,12 +129,12 @@ namespace HtmlCommandConversion
 						keyIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(9458), 66);
 						keyIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(9486), 67);
 						keyIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(9514), 68);
-						LookupTables.LookupR = keyIndexes;
+						LookupTables.FieldNameIndexes = keyIndexes;
 					}
 					int keyIndex;
 					// Unknown names are ignored. So are indexes with no case below (8, 20 to 22,
 					// 44, 45, 50) and the empty cases 63 to 68.
-					if (LookupTables.LookupR.TryGetValue(keyLower, out keyIndex))  
+					if (LookupTables.FieldNameIndexes.TryGetValue(keyLower, out keyIndex))  
 					{
 						switch (keyIndex) 
 						{
@@ -559,7 +557,7 @@ namespace HtmlCommandConversion
 												// "5".
 												for (int i = 0; i <= (pathParts.Length - 1); i++) 
 												{
-													if (Convert.ToInt16(pathParts[i]) == 1) 
+													if (Convert.ToInt16(pathParts[i]) == (int)TA.TaskMigration.HtmlPathStatus.RootElement) 
 													{
 														TA.TaskMigration.EMDCommand rootCommand;
 														rootCommand = default(TA.TaskMigration.EMDCommand);
@@ -576,7 +574,7 @@ namespace HtmlCommandConversion
 														rootCommand.SourceIndex = pathParts[i];
 														commands.Add(rootCommand);
 													}
-													else if (Convert.ToInt16(pathParts[i]) == 2) 
+													else if (Convert.ToInt16(pathParts[i]) == (int)TA.TaskMigration.HtmlPathStatus.SubElement) 
 													{
 														TA.TaskMigration.EMDCommand subCommand;
 														subCommand = default(TA.TaskMigration.EMDCommand);
@@ -603,7 +601,7 @@ namespace HtmlCommandConversion
 														}
 														commands.Add(subCommand);
 													}
-													else if (Convert.ToInt16(pathParts[i]) == 3) 
+													else if (Convert.ToInt16(pathParts[i]) == (int)TA.TaskMigration.HtmlPathStatus.DataElement) 
 													{
 														TA.TaskMigration.EMDCommand dataCommand;
 														dataCommand = default(TA.TaskMigration.EMDCommand);
@@ -638,8 +636,8 @@ namespace HtmlCommandConversion
 											field = new TA.TaskMigration.ExtractMultipleData 
 											{
 												UniqueId = uniqueId,
-												ColumnName = fieldParts[0].ToString(),
-												ObjectName = fieldParts[3].ToString(),
+												ColumnName = fieldParts[0],
+												ObjectName = fieldParts[3],
 												Action = fieldParts[2],
 												ControlIndex = Convert.ToInt16(fieldParts[4]),
 												Command = commands
@@ -709,7 +707,7 @@ namespace HtmlCommandConversion
 				// CheckPatchApplicable(80) is true. The ControlIndex test below may therefore see
 				// either the stored or the mapped index.
 				this.MapControlType(inputType, ref control);
-				if (control.ControlIndex == 13) 
+				if (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.OtherHTMLControl) 
 				{
 					control.InnerText = control.Value;
 				}
@@ -741,7 +739,7 @@ namespace HtmlCommandConversion
 					{
 						if (!string.IsNullOrEmpty(searchOptions)) 
 						{
-							if ((control.ControlIndex == 7) || (control.ControlIndex == 6)) 
+							if ((control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.Hyperlink) || (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.CommandButton)) 
 							{
 								// Split on 0xF1, unlike the 0xE7 used for stored search modes.
 								// Attribute search replaces the attribute list with one entry
@@ -782,7 +780,7 @@ namespace HtmlCommandConversion
 						if ((((!control.SearchControlBy.SearchByAttribute && !control.SearchControlBy.SearchByCaption) && !control.SearchControlBy.SearchByControlId) && !control.SearchControlBy.SearchByControlName) && !control.SearchControlBy.SearchByIndex) 
 						{
 							control.SearchControlBy.SearchByIndex = true;
-							if (control.ControlIndex == 7 || control.ControlIndex == 11 || control.ControlIndex == 13) 
+							if (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.Hyperlink || control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.Division || control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.OtherHTMLControl) 
 							{
 								if ((control.InnerText ?? "") != "") 
 								{
@@ -833,7 +831,7 @@ namespace HtmlCommandConversion
 						// For control index 8, a stored ValueFrom of 2 becomes 5 and
 						// whitespace-only InnerText is emptied. This runs before the ValueFrom
 						// defaults, so the 5 is not changed again.
-						if (control.ControlIndex == 8) 
+						if (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.ImageBox) 
 						{
 							control.ControlTag = ProcessPatching.ProcessPatcher.DecryptResourceString(10116);
 							if (control.ValueFrom == 2) 
@@ -850,15 +848,15 @@ namespace HtmlCommandConversion
 						// when the tag matches text 10122, and 1 otherwise. Other indexes keep 0.
 						if (control.ValueFrom == 0) 
 						{
-							if (control.ControlIndex == 7) 
+							if (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.Hyperlink) 
 							{
 								control.ValueFrom = 5;
 							}
-							else if (control.ControlIndex == 5) 
+							else if (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.SelectBox) 
 							{
 								control.ValueFrom = 1;
 							}
-							else if (control.ControlIndex == 6) 
+							else if (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.CommandButton) 
 							{
 								if (!string.IsNullOrEmpty(control.ControlTag)) 
 								{
@@ -878,14 +876,14 @@ namespace HtmlCommandConversion
 								}
 							}
 						}
-						if (control.ControlIndex == 13) 
+						if (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.OtherHTMLControl) 
 						{
 							control.InnerText = control.Value;
 						}
 						// Overrides the SelectedIndex that SetDefaultAction set from IsChecked. It
 						// becomes 1 or 2 when the action value matches one of two texts, and 3
 						// otherwise.
-						if (control.ControlIndex == 4) 
+						if (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.CheckBox) 
 						{
 							if (actionValue.ToLower() == ProcessPatching.ProcessPatcher.DecryptResourceString(10138)) 
 							{
@@ -900,7 +898,7 @@ namespace HtmlCommandConversion
 								control.SelectedIndex = 3;
 							}
 						}
-						else if (control.ControlIndex == 5) 
+						else if (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.SelectBox) 
 						{
 							// Unless the action contains text 10170, the action value is split at
 							// 0xE1 into one item per entry and rejoined with separator 10208. For
@@ -931,7 +929,7 @@ namespace HtmlCommandConversion
 							}
 							control.HtmActionVal = selectValues;
 						}
-						else if (control.ControlIndex == 7) 
+						else if (control.ControlIndex == (int)TA.TaskMigration.HTMLControlIndex.Hyperlink) 
 						{
 							// Takes InnerText after the steps above have set it.
 							control.ControlName = control.InnerText;
@@ -1221,10 +1219,9 @@ namespace HtmlCommandConversion
 			{
 				try 
 				{
-					Type indexType = typeof(TA.TaskMigration.HTMLControlIndex);
 					// Enum.Parse accepts the number as text and returns it even when no member has
 					// that value, so an unknown index reaches no case instead of throwing.
-					switch ((TA.TaskMigration.HTMLControlIndex)Enum.Parse(indexType, control.ControlIndex.ToString()))
+					switch ((TA.TaskMigration.HTMLControlIndex)Enum.Parse(typeof(TA.TaskMigration.HTMLControlIndex), control.ControlIndex.ToString()))
 					{
 						case TA.TaskMigration.HTMLControlIndex.CheckBox:
 							control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.CheckBox);
@@ -1289,7 +1286,7 @@ namespace HtmlCommandConversion
 			{
 				switch (control.ControlIndex)
 				{
-					case 4:
+					case (int)TA.TaskMigration.HTMLControlIndex.CheckBox:
 						{
 							List<TA.TaskMigration.HTMLActionValueCollection> checkValues;
 							TA.TaskMigration.HTMLActionValueCollection checkValue;
@@ -1315,21 +1312,21 @@ namespace HtmlCommandConversion
 							
 							break;
 						}
-					case 8:
-					case 7:
-					case 6:
-					case 12:
-					case 13:
-					case 10:
-					case 11:
+					case (int)TA.TaskMigration.HTMLControlIndex.ImageBox:
+					case (int)TA.TaskMigration.HTMLControlIndex.Hyperlink:
+					case (int)TA.TaskMigration.HTMLControlIndex.CommandButton:
+					case (int)TA.TaskMigration.HTMLControlIndex.Label:
+					case (int)TA.TaskMigration.HTMLControlIndex.OtherHTMLControl:
+					case (int)TA.TaskMigration.HTMLControlIndex.TableControl:
+					case (int)TA.TaskMigration.HTMLControlIndex.Division:
 						control.HtmAction = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlAction.PerformOnClick);
 						break;
 
-					case 3:
+					case (int)TA.TaskMigration.HTMLControlIndex.Radio:
 						control.HtmAction = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlAction.SelecttheRadioButton);
 						break;
 
-					case 5:
+					case (int)TA.TaskMigration.HTMLControlIndex.SelectBox:
 						{
 							control.HtmAction = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlAction.SelectItemByText);
 							List<TA.TaskMigration.HTMLActionValueCollection> selectValues;
@@ -1341,9 +1338,9 @@ namespace HtmlCommandConversion
 							control.HtmActionVal = selectValues;
 							break;
 						}
-					case 2:
-					case 1:
-					case 9:
+					case (int)TA.TaskMigration.HTMLControlIndex.PasswordBox:
+					case (int)TA.TaskMigration.HTMLControlIndex.TextBox:
+					case (int)TA.TaskMigration.HTMLControlIndex.TextArea:
 						{
 							control.HtmAction = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlAction.SetText);
 							List<TA.TaskMigration.HTMLActionValueCollection> textValues;
@@ -1376,9 +1373,9 @@ namespace HtmlCommandConversion
 					// was.
 					control.ControlTag = control.ControlType;
 					string tagLower = control.ControlType.ToLower();
-					if (LookupTables.LookupT == null)
+					if (LookupTables.TagIndexes == null)
 					{
-						// Capacity 8 matches the 8 entries. Like LookupR, it is built once and
+						// Capacity 8 matches the 8 entries. Like FieldNameIndexes, it is built once and
 						// matched against lowercased text.
 						Dictionary<string, int> tagIndexes = new Dictionary<string, int>(8);
 						tagIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(11690), 0);
@@ -1389,33 +1386,33 @@ namespace HtmlCommandConversion
 						tagIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(11750), 5);
 						tagIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(11766), 6);
 						tagIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(11790), 7);
-						LookupTables.LookupT = tagIndexes;
+						LookupTables.TagIndexes = tagIndexes;
 					}
 					int tagIndex;
-					if (LookupTables.LookupT.TryGetValue(tagLower, out tagIndex))
+					if (LookupTables.TagIndexes.TryGetValue(tagLower, out tagIndex))
 					{
 						switch (tagIndex)
 						{
 							case 0:
 								control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.ImageBox);
-								control.ControlIndex = 8;
+								control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.ImageBox;
 								return;
 
 							case 1:
 								control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.Hyperlink);
-								control.ControlIndex = 7;
+								control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.Hyperlink;
 								return;
 
 							case 2:
 								control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.Division);
-								control.ControlIndex = 11;
+								control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.Division;
 								return;
 				
 							case 3:
 								{
 									// A null inputType throws here and is swallowed by the catch.
 									string inputLower = inputType.ToLower();
-									if (LookupTables.LookupU == null)
+									if (LookupTables.InputTypeIndexes == null)
 									{
 										Dictionary<string, int> inputIndexes = new Dictionary<string, int>(10);
 										inputIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(11806), 0);
@@ -1428,32 +1425,32 @@ namespace HtmlCommandConversion
 										inputIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(11920), 7);
 										inputIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(11936), 8);
 										inputIndexes.Add(ProcessPatching.ProcessPatcher.DecryptResourceString(11948), 9);
-										LookupTables.LookupU = inputIndexes;
+										LookupTables.InputTypeIndexes = inputIndexes;
 									}
 									int inputIndex;
-									if (LookupTables.LookupU.TryGetValue(inputLower, out inputIndex))
+									if (LookupTables.InputTypeIndexes.TryGetValue(inputLower, out inputIndex))
 									{
 										switch (inputIndex)
 										{
 											case 0:
 											case 1:
 												control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.TextBox);
-												control.ControlIndex = 1;
+												control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.TextBox;
 												break;
 
 											case 2:
 												control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.PasswordBox);
-												control.ControlIndex = 2;
+												control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.PasswordBox;
 												break;
 
 											case 3:
 												control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.CheckBox);
-												control.ControlIndex = 4;
+												control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.CheckBox;
 												break;
 
 											case 4:
 												control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.Radio);
-												control.ControlIndex = 3;
+												control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.Radio;
 												break;
 
 											case 5:
@@ -1462,7 +1459,7 @@ namespace HtmlCommandConversion
 											case 8:
 											case 9:
 												control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.CommandButton);
-												control.ControlIndex = 6;
+												control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.CommandButton;
 												break;
 										}
 									}
@@ -1474,24 +1471,24 @@ namespace HtmlCommandConversion
 
 							case 4:
 								control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.TextArea);
-								control.ControlIndex = 9;
+								control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.TextArea;
 								return;
 
 							case 5:
 							case 6:
 								control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.SelectBox);
-								control.ControlIndex = 5;
+								control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.SelectBox;
 								return;
 
 							case 7:
 								control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.CommandButton);
-								control.ControlIndex = 6;
+								control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.CommandButton;
 								return;
 						}
 					}
 					// Any tag not in the table becomes OtherHTMLControl with index 13.
 					control.ControlType = TA.TaskMigration.WebStringEnum.GetStringValue(TA.TaskMigration.HTMLControlIndex.OtherHTMLControl);
-					control.ControlIndex = 13;
+					control.ControlIndex = (int)TA.TaskMigration.HTMLControlIndex.OtherHTMLControl;
 				}catch{}
 	
 			}
@@ -1506,56 +1503,55 @@ namespace HtmlCommandConversion
 		{
 			try 
 			{
-				Type actionType = typeof(TA.TaskMigration.HTMLControlAction);
-				switch ((TA.TaskMigration.HTMLControlAction)Enum.Parse(actionType, control.HtmAction.Replace(ProcessPatching.ProcessPatcher.DecryptResourceString(11962), "")))
+				switch ((TA.TaskMigration.HTMLControlAction)Enum.Parse(typeof(TA.TaskMigration.HTMLControlAction), control.HtmAction.Replace(ProcessPatching.ProcessPatcher.DecryptResourceString(11962), "")))
 				{
 					case TA.TaskMigration.HTMLControlAction.GetText:
-						return 1;
+						return (int)TA.TaskMigration.HTMLControlAction.GetText;
 
 					case TA.TaskMigration.HTMLControlAction.GetCheckBoxStatus:
-						return 8;
+						return (int)TA.TaskMigration.HTMLControlAction.GetCheckBoxStatus;
 
 					case TA.TaskMigration.HTMLControlAction.GetItemByIndex:
-						return 6;
+						return (int)TA.TaskMigration.HTMLControlAction.GetItemByIndex;
 
 					case TA.TaskMigration.HTMLControlAction.GetRadioButtonStatus:
-						return 7;
+						return (int)TA.TaskMigration.HTMLControlAction.GetRadioButtonStatus;
 
 					case TA.TaskMigration.HTMLControlAction.GetSelectedIndex:
-						return 5;
+						return (int)TA.TaskMigration.HTMLControlAction.GetSelectedIndex;
 
 					case TA.TaskMigration.HTMLControlAction.GetSelectedItem:
-						return 4;
+						return (int)TA.TaskMigration.HTMLControlAction.GetSelectedItem;
 
 					case TA.TaskMigration.HTMLControlAction.GetTotalItem:
-						return 3;
+						return (int)TA.TaskMigration.HTMLControlAction.GetTotalItem;
 
 					case TA.TaskMigration.HTMLControlAction.GetURL:
-						return 2;
+						return (int)TA.TaskMigration.HTMLControlAction.GetURL;
 
 					case TA.TaskMigration.HTMLControlAction.PerformOnClick:
-						return 0;
+						return (int)TA.TaskMigration.HTMLControlAction.PerformOnClick;
 
 					case TA.TaskMigration.HTMLControlAction.RightClickOnContextMenu:
-						return 15;
+						return (int)TA.TaskMigration.HTMLControlAction.RightClickOnContextMenu;
 
 					case TA.TaskMigration.HTMLControlAction.SelectItemByIndex:
-						return 13;
+						return (int)TA.TaskMigration.HTMLControlAction.SelectItemByIndex;
 
 					case TA.TaskMigration.HTMLControlAction.SelectItemByText:
-						return 14;
+						return (int)TA.TaskMigration.HTMLControlAction.SelectItemByText;
 
 					case TA.TaskMigration.HTMLControlAction.SelecttheRadioButton:
-						return 12;
+						return (int)TA.TaskMigration.HTMLControlAction.SelecttheRadioButton;
 
 					case TA.TaskMigration.HTMLControlAction.SetCheckBoxStatus:
-						return 11;
+						return (int)TA.TaskMigration.HTMLControlAction.SetCheckBoxStatus;
 
 					case TA.TaskMigration.HTMLControlAction.SetText:
-						return 9;
+						return (int)TA.TaskMigration.HTMLControlAction.SetText;
 
 					case TA.TaskMigration.HTMLControlAction.AppendText:
-						return 10;
+						return (int)TA.TaskMigration.HTMLControlAction.AppendText;
 				}
 				return 0;
 			}catch{}

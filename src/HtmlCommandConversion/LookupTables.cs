@@ -7,6 +7,6 @@ namespace HtmlCommandConversion
     /// </summary>
     internal static class LookupTables
     {
-        public static Dictionary<string, int> LookupR, LookupT, LookupU;
+        public static Dictionary<string, int> FieldNameIndexes, TagIndexes, InputTypeIndexes;
     }
 }

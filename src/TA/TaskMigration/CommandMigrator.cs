@@ -11,7 +11,7 @@ namespace TA.TaskMigration
 {
     /// <summary>
     /// Converts one recorded window-control step into a Command and its property list. Fields carry
-    /// state between calls: csvPath, the pair selectedIndex/oldBFL, controlIndex, oldPath and
+    /// state between calls: optionName, the pair subType/optionCode, pendingHierarchyCode, oldPath and
     /// isFrame. The order of SetMWCProperty, setMWCBaseXML and SetCommandProperty calls therefore
     /// changes the result.
     /// </summary>
@@ -21,29 +21,29 @@ namespace TA.TaskMigration
         /// Option name from the last CreateRPO call. GetOptionValue turns it into an option code,
         /// and SetCommandProperty switches on it.
         /// </summary>
-        private string csvPath;
+        private string optionName;
         /// <summary>
         /// Control type from the last hierarchyRpoNameFinder lookup, or null if the code was
         /// unknown.
         /// </summary>
-        private string csvPath1;
+        private string controlType;
         /// <summary>
         /// Common control type from the last lookup, produced by check_BFL.
         /// </summary>
-        private string cvsPath2;
+        private string commonControlType;
         /// <summary>
         /// Option code from BaseDataLibraryA, or one forced by sub-type 9. A value of 0 means none
         /// has been seen.
         /// </summary>
-        private int oldBFL;
+        private int optionCode;
         /// <summary>
         /// Sub-type from BaseDataLibraryB. A value of 0 means none has been seen.
         /// </summary>
-        private int selectedIndex;
+        private int subType;
         /// <summary>
         /// Hierarchy code from a SevenValue, waiting to be paired with the next FourValue.
         /// </summary>
-        private string controlIndex;
+        private string pendingHierarchyCode;
         /// <summary>
         /// Hierarchy segments accumulated for the OldPath property.
         /// </summary>
@@ -59,7 +59,7 @@ namespace TA.TaskMigration
         private Dictionary<string, string > mapControlTypeWithCommonControlIdentity;
         private Dictionary<string, string > Rpocategory;
         private Core.TaskModel.CommandModel.Command cmd;
-        private SortedList objectHierarchy;
+        private SortedList propertyList;
         private string path;
         public Core.TaskModel.CommandModel.Command Cmd
         {
@@ -69,8 +69,8 @@ namespace TA.TaskMigration
 
         public SortedList PropertyList
         {
-            get { return objectHierarchy; }
-            set { objectHierarchy = value; }
+            get { return propertyList; }
+            set { propertyList = value; }
         }
         public string Path
         {
@@ -91,15 +91,15 @@ namespace TA.TaskMigration
         /// </summary>
         public CommandMigrator()
         {
-            csvPath = string.Empty;
-            csvPath1 = string.Empty;
-            cvsPath2 = string.Empty;
-            controlIndex = string.Empty;
+            optionName = string.Empty;
+            controlType = string.Empty;
+            commonControlType = string.Empty;
+            pendingHierarchyCode = string.Empty;
             oldPath = string.Empty;
             objectRpoProperty = new List<string>();
             Rpocategory = new Dictionary<string, string>();
-            variableNameCreate();
-            property_name_createFromBDL();
+            BuildCategoryMap();
+            BuildControlTypeMap();
             PropertyList = new SortedList();
             Path = ControlAutomationConstants.IdentifyObjectContants.PathInitialize;
         }
@@ -108,7 +108,7 @@ namespace TA.TaskMigration
         /// Maps codes 1–15 to category names, and code 6 maps to an empty string. Dictionary.Add
         /// throws on a repeated key, so new codes must be unique.
         /// </summary>
-        private void variableNameCreate()
+        private void BuildCategoryMap()
         {
              mapCreateFromBaseDataLibraryUsingVBScript = new Dictionary<int,string>();
              mapCreateFromBaseDataLibraryUsingVBScript.Add(1, ControlAutomationConstants.IdentifyObjectContants.Blank);
@@ -132,7 +132,7 @@ namespace TA.TaskMigration
         /// Maps control codes to control types. The keys cover every integer from 1 to 62 exactly
         /// once, so 0 and anything above 62 are not found. Dictionary.Add throws on a repeated key.
         /// </summary>
-        private void property_name_createFromBDL()
+        private void BuildControlTypeMap()
         {
             mapRpoNameWithBaseDataLibraryNameCreateFromBaseDataLibraryUsingVBscript = new Dictionary<int,string>();
             mapRpoNameWithBaseDataLibraryNameCreateFromBaseDataLibraryUsingVBscript.Add(8, Ride.InterfaceType.Pane);
@@ -474,7 +474,7 @@ namespace TA.TaskMigration
         }
 
         /// <summary>
-        /// Picks the lookup table by sub-type and stores the option name in csvPath rather than
+        /// Picks the lookup table by sub-type and stores the option name in optionName rather than
         /// returning it. Sub-types without a case, including 1, 6 and 9, use control_createFromBDL.
         /// For example, (3, 5) gives CvalueSubIndexType5 and (6, 2) gives CvalueType2. A code
         /// missing from the chosen table gives an empty string.
@@ -484,42 +484,42 @@ namespace TA.TaskMigration
             switch (_subType)
             {
                 case 2:
-                    csvPath = control_create1FromBDL(_identityValue);
+                    optionName = control_create1FromBDL(_identityValue);
                     return;
                 case 3:
-                    csvPath = controlIndex_createFromBDL(_identityValue);
+                    optionName = controlIndex_createFromBDL(_identityValue);
                     return;
                 case 4:
-                    csvPath = controlText_createFromBDL(_identityValue);
+                    optionName = controlText_createFromBDL(_identityValue);
                     return;
                 case 5:
-                    csvPath = controlNumber_createFromBDL(_identityValue);
+                    optionName = controlNumber_createFromBDL(_identityValue);
                     return;
                 case 7:
-                    csvPath = controlType7_createFromBDL(_identityValue);
+                    optionName = controlType7_createFromBDL(_identityValue);
                     return;
                 case 8:
-                    csvPath = controlType8_createFromBDL(_identityValue);
+                    optionName = controlType8_createFromBDL(_identityValue);
                     return;
                 case 10:
-                    csvPath = controlType10_createFromBDL(_identityValue);
+                    optionName = controlType10_createFromBDL(_identityValue);
                     return;
                 case 11:
-                    csvPath = controlByrow_createFromBDL(_identityValue);
+                    optionName = controlByrow_createFromBDL(_identityValue);
                     return;
                 case 12:
-                    csvPath = controlCount_createFromBDL(_identityValue);
+                    optionName = controlCount_createFromBDL(_identityValue);
                     return;
                 case 13:
-                    csvPath = controlType13_createFromBDL(_identityValue);
+                    optionName = controlType13_createFromBDL(_identityValue);
                     return;
             }
-            csvPath = control_createFromBDL(_identityValue);
+            optionName = control_createFromBDL(_identityValue);
         }
 
         /// <summary>
-        /// Resolves a numeric control code and overwrites csvPath1 and cvsPath2 as a side effect.
-        /// Both SevenValue and BaseStateFlag call it, so the later call decides the cvsPath2 that
+        /// Resolves a numeric control code and overwrites controlType and commonControlType as a side effect.
+        /// Both SevenValue and BaseStateFlag call it, so the later call decides the commonControlType that
         /// SetMWCProperty uses for item index and item text. The value must be numeric;
         /// Convert.ToInt32 throws FormatException otherwise and returns 0 for null.
         /// </summary>
@@ -533,11 +533,11 @@ namespace TA.TaskMigration
             {
                 value = ControlAutomationConstants.IdentifyObjectContants.SliderControlId;
             }
-            // Both lookups read the same key, so Category and csvPath1 always match. When the key
+            // Both lookups read the same key, so Category and controlType always match. When the key
             // is absent, TryGetValue leaves both null.
             mapRpoNameWithBaseDataLibraryNameCreateFromBaseDataLibraryUsingVBscript.TryGetValue(System.Convert.ToInt32(value), out Category);
-            mapRpoNameWithBaseDataLibraryNameCreateFromBaseDataLibraryUsingVBscript.TryGetValue(System.Convert.ToInt32(value), out csvPath1);
-            cvsPath2 = check_BFL(Category);
+            mapRpoNameWithBaseDataLibraryNameCreateFromBaseDataLibraryUsingVBscript.TryGetValue(System.Convert.ToInt32(value), out controlType);
+            commonControlType = check_BFL(Category);
         }
 
         /// <summary>
@@ -772,29 +772,29 @@ namespace TA.TaskMigration
                     }
                     else
                     {
-                        // For example, a pending controlIndex "12" and a value "3" give "12" +
-                        // Coma + "3". If no SevenValue came since the last pair, controlIndex is
-                        // empty and the segment starts with Coma.
-                        controlIndex = controlIndex + ControlAutomationConstants.IdentifyObjectContants.Coma + propertyValue;
+                        // For example, a pendingHierarchyCode "12" and a value "3" give "12" +
+                        // Comma + "3". If no SevenValue came since the last pair, pendingHierarchyCode is
+                        // empty and the segment starts with Comma.
+                        pendingHierarchyCode = pendingHierarchyCode + ControlAutomationConstants.IdentifyObjectContants.Comma + propertyValue;
                         if (oldPath != string.Empty)
                         {
                             // Character code 229 separates the segments. With a second pair "5"
-                            // and "1", OldPath becomes "12" + Coma + "3", then char 229, then "5"
-                            // + Coma + "1".
+                            // and "1", OldPath becomes "12" + Comma + "3", then char 229, then "5"
+                            // + Comma + "1".
                             oldPath = oldPath + System.Convert.ToChar(229);
-                            oldPath = oldPath + controlIndex;
+                            oldPath = oldPath + pendingHierarchyCode;
                             // The first segment creates the key with Add. Later segments overwrite
                             // it through the indexer, because Add would throw on the existing key.
                             PropertyList[ControlAutomationConstants.ObjectPropertyName.OldPath.ToString()] = oldPath;
                         }
                         else
                         {
-                            oldPath = controlIndex;
+                            oldPath = pendingHierarchyCode;
                             PropertyList.Add(ControlAutomationConstants.ObjectPropertyName.OldPath.ToString(), oldPath);
                         }
 
                         // Cleared so the next segment takes only the code from its own SevenValue.
-                        controlIndex = "";
+                        pendingHierarchyCode = "";
                     }
                     break;
 
@@ -815,14 +815,14 @@ namespace TA.TaskMigration
                     if (!(PropertyList.Contains(ControlAutomationConstants.ObjectPropertyName.ControlType.ToString())))
                     {
                         hierarchyRpoNameFinder(propertyValue);
-                        // csvPath1 is null if the code is not a key of the 1–62 map, and a null
+                        // controlType is null if the code is not a key of the 1–62 map, and a null
                         // value is still added under ControlType.
-                        PropertyList.Add(ControlAutomationConstants.ObjectPropertyName.ControlType.ToString(), csvPath1);
-                        PropertyList.Add(ControlAutomationConstants.ObjectPropertyName.CommonControlType.ToString(), cvsPath2);
+                        PropertyList.Add(ControlAutomationConstants.ObjectPropertyName.ControlType.ToString(), controlType);
+                        PropertyList.Add(ControlAutomationConstants.ObjectPropertyName.CommonControlType.ToString(), commonControlType);
                     }
                     else
                     {
-                        controlIndex = propertyValue;
+                        pendingHierarchyCode = propertyValue;
                     }
                     break;
 
@@ -872,16 +872,16 @@ namespace TA.TaskMigration
             }
 
             // This runs after the switch for every property name, but only once a lookup has set
-            // cvsPath2. Before the first SevenValue or BaseStateFlag, item index and item text are
+            // commonControlType. Before the first SevenValue or BaseStateFlag, item index and item text are
             // ignored.
-            if (!string.IsNullOrEmpty(cvsPath2))
+            if (!string.IsNullOrEmpty(commonControlType))
             {
                 // CreateRPOParameter adds keys with Add. For one object, only one of
                 // ItemIndexProperty or ItemTextProperty can lead to SelectedIndex or the row and
                 // column keys; a second one throws ArgumentException.
                 if (propertyName == ControlAutomationConstants.IdentifyObjectContants.ItemIndexProperty || propertyName == ControlAutomationConstants.IdentifyObjectContants.ItemTextProperty)
                 {
-                    CreateRPOParameter(cvsPath2, "", propertyValue);
+                    CreateRPOParameter(commonControlType, "", propertyValue);
                 }
             }
         }
@@ -892,8 +892,6 @@ namespace TA.TaskMigration
         /// </summary>
         public void setMWCBaseXML(string propertyName, string propertyValue)
         {
-            String commandParameter;
-            string str;
 
             switch (propertyName)
             {
@@ -904,13 +902,13 @@ namespace TA.TaskMigration
 
                 case "BaseStateFlag":
                     // For a frame, the window indicator is left unset and the lookup is skipped,
-                    // so csvPath1 and cvsPath2 keep their earlier values.
+                    // so controlType and commonControlType keep their earlier values.
                     if (isFrame)
                     {
                         return;
                     }
                     hierarchyRpoNameFinder(propertyValue);
-                    Cmd.SetParameter(ControlAutomationConstants.CommandParameters.WindowIndicator, cvsPath2);
+                    Cmd.SetParameter(ControlAutomationConstants.CommandParameters.WindowIndicator, commonControlType);
                     break;
 
                 case "BaseStateName":
@@ -926,64 +924,62 @@ namespace TA.TaskMigration
                     break;
 
                 // Convert.ToInt32 throws FormatException on a non-numeric value. The parsed code
-                // is kept in oldBFL even when no parameter is written yet.
+                // is kept in optionCode even when no parameter is written yet.
                 case "BaseDataLibraryA":
-                    oldBFL = System.Convert.ToInt32(propertyValue);
+                    optionCode = System.Convert.ToInt32(propertyValue);
                     // The sub-type must already be known; see BaseDataLibraryB.
-                    if (selectedIndex != 0)
+                    if (subType != 0)
                     {
-                        CreateRPO(selectedIndex, oldBFL);
-                        commandParameter = GetOptionValue(csvPath);
-                        Cmd.SetParameter(ControlAutomationConstants.CommandParameters.BFLDataLibraryA, commandParameter);
+                        CreateRPO(subType, optionCode);
+                        Cmd.SetParameter(ControlAutomationConstants.CommandParameters.BFLDataLibraryA, GetOptionValue(optionName));
                     }
                     break;
 
                 // BaseDataLibraryA and BaseDataLibraryB form a pair, and only the one that arrives
-                // second writes its parameter. If A comes first, selectedIndex is still 0 and A
-                // sets nothing; B then writes BFLDataLibraryB. If B comes first, oldBFL is still 0
+                // second writes its parameter. If A comes first, subType is still 0 and A
+                // sets nothing; B then writes BFLDataLibraryB. If B comes first, optionCode is still 0
                 // and B sets nothing; A then writes BFLDataLibraryA. Neither field is reset in
                 // this class, so values from an earlier pair on the same instance count.
                 case "BaseDataLibraryB":
-                    selectedIndex = System.Convert.ToInt32(propertyValue);
+                    subType = System.Convert.ToInt32(propertyValue);
                     // Sub-type 9 is rewritten to sub-type 1, and its option code is forced from
                     // OldIsHandleFound: 5 when true, 1 otherwise. For example, B = "9" with
                     // OldIsHandleFound "True" gives CreateRPO(1, 5), which resolves to
                     // CvalueType5.
-                    if (selectedIndex == 9)
+                    if (subType == 9)
                     {
-                        selectedIndex = 1;
+                        subType = 1;
                         // If TwelthValue never set OldIsHandleFound, the lookup returns null and
-                        // Convert.ToBoolean(null) is false, so oldBFL becomes 1. A stored string
+                        // Convert.ToBoolean(null) is false, so optionCode becomes 1. A stored string
                         // that is not a Boolean throws FormatException here.
-                        if (System.Convert.ToBoolean(PropertyList[ControlAutomationConstants.ObjectPropertyName.OldIsHandleFound.ToString()]) == true)
+                        if (System.Convert.ToBoolean(PropertyList[ControlAutomationConstants.ObjectPropertyName.OldIsHandleFound.ToString()]))
                         {
-                            oldBFL = 5;
+                            optionCode = 5;
                         }
                         else
                         {
-                            oldBFL = 1;
+                            optionCode = 1;
                         }
                     }
                     // The option code must already be known from BaseDataLibraryA or from the
                     // sub-type 9 rule.
-                    if (oldBFL != 0)
+                    if (optionCode != 0)
                     {
-                        CreateRPO(selectedIndex, oldBFL);
-                        str = GetOptionValue(csvPath);
-                        Cmd.SetParameter(ControlAutomationConstants.CommandParameters.BFLDataLibraryB, str);
+                        CreateRPO(subType, optionCode);
+                        Cmd.SetParameter(ControlAutomationConstants.CommandParameters.BFLDataLibraryB, GetOptionValue(optionName));
                     }
                     break;
             }
         }
 
         /// <summary>
-        /// Sets parameters by the option name left in csvPath, so it must run after the
+        /// Sets parameters by the option name left in optionName, so it must run after the
         /// BaseDataLibrary pair has resolved one. In the cases with several checks, each property
         /// name is tested on its own; a name that matches none sets nothing.
         /// </summary>
         public void SetCommandProperty(string PropertyName, string parameterValue)
         {
-            switch (csvPath)
+            switch (optionName)
             {
                 case ControlAutomationConstants.IdentifyObjectContants.Menu:
                     if (PropertyName == ControlAutomationConstants.IdentifyObjectContants.Item)
@@ -1285,34 +1281,34 @@ namespace TA.TaskMigration
                 return null;
             }
             
-            string[] singalPath = Path.Split(new char[] { ',' });
+            string[] pathEntries = Path.Split(new char[] { ',' });
             // Capacity is the number of ','-separated entries.
-            List<PathStruct> pathStructList = new List<PathStruct>(singalPath.Length);
+            List<PathStruct> pathStructList = new List<PathStruct>(pathEntries.Length);
             // Any exception from a malformed entry is swallowed and ends the loop. The list
             // returned holds the entries parsed before that point. An entry with fewer than three
             // fields, or a non-numeric index, X or Y, is one such failure.
             try
             {
-                for (int i = 0; i < singalPath.Length; i++)
+                for (int i = 0; i < pathEntries.Length; i++)
                 {
                     PathStruct pathStructureNew;
                     pathStructureNew = new PathStruct();
-                    string[] development = singalPath[i].Split(new char[] { ':' });
-                    pathStructureNew.controlType = development[1];
-                    pathStructureNew.controlName = development[2];
+                    string[] entryFields = pathEntries[i].Split(new char[] { ':' });
+                    pathStructureNew.controlType = entryFields[1];
+                    pathStructureNew.controlName = entryFields[2];
                     // X and Y are optional and are read only when the entry has a fourth or fifth
                     // field.
-                    if (development.Length > 3)
+                    if (entryFields.Length > 3)
                     {
-                        pathStructureNew.X = System.Convert.ToInt32(development[3]);
+                        pathStructureNew.X = System.Convert.ToInt32(entryFields[3]);
                     }
-                    if (development.Length > 4)
+                    if (entryFields.Length > 4)
                     {
-                        pathStructureNew.Y = System.Convert.ToInt32(development[4]);
+                        pathStructureNew.Y = System.Convert.ToInt32(entryFields[4]);
                     }
                     // The index is parsed last, so an entry with a non-numeric first field throws
                     // before Add and is left out.
-                    pathStructureNew.index = System.Convert.ToInt32(development[0]);
+                    pathStructureNew.index = System.Convert.ToInt32(entryFields[0]);
                     pathStructList.Add(pathStructureNew);
                 }
             }
