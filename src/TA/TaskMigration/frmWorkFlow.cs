@@ -213,19 +213,19 @@ namespace TA.TaskMigration
                     // IncomingLinks[0] on a node without one throws, and the catch below ends this
                     // call.
                     RectangleF nb = newNode.Bounds;
-                    DiagramNode destination = null, driftNode;
+                    DiagramNode secondOrigin = null, firstOrigin;
                     if (newNode.IncomingLinks.Count >= 2)
                     {
-                        driftNode = newNode.IncomingLinks[0].Origin;
-                        destination = newNode.IncomingLinks[1].Origin;
+                        firstOrigin = newNode.IncomingLinks[0].Origin;
+                        secondOrigin = newNode.IncomingLinks[1].Origin;
                     }
                     else
                     {
-                        driftNode = newNode.IncomingLinks[0].Origin;
+                        firstOrigin = newNode.IncomingLinks[0].Origin;
                     }
 
                     newNode.Bounds = new RectangleF(node.Bounds.Left + node.Bounds.Width / 2 - nb.Width / 2,
-                    Math.Max(driftNode.Bounds.Bottom, (destination ?? driftNode).Bounds.Bottom) + linkLength,
+                    Math.Max(firstOrigin.Bounds.Bottom, (secondOrigin ?? firstOrigin).Bounds.Bottom) + linkLength,
                     nb.Width, nb.Height);
 
                     // A branch that leads straight to the merge node gets no node of its own, so
@@ -371,7 +371,7 @@ namespace TA.TaskMigration
                 return width;
             }
             // DRIFT_TO, when present, replaces the depth level passed on to the children.
-            int drift = node.LayoutTraits[WorkflowC.DRIFT_TO] == null
+            int childDepth = node.LayoutTraits[WorkflowC.DRIFT_TO] == null
                     ? depthLevel : (int)node.LayoutTraits[WorkflowC.DRIFT_TO];
 
             // Default revise only considering children
@@ -380,17 +380,17 @@ namespace TA.TaskMigration
                 // For an IF, the result is the wider of its own width and both branches plus a 10
                 // gap, with another 10 added. Example: own 30, branches 30 and 40 give max(30, 80)
                 // + 10 = 90.
-                width = Math.Max(bounds.Width, 10 + GetBranchWidth(GetOutgoingLink(node, WorkflowC.IF_TRUE_KEY).Destination, drift) + GetBranchWidth(GetOutgoingLink(node, WorkflowC.IF_FALSE_KEY).Destination, drift)) +
+                width = Math.Max(bounds.Width, 10 + GetBranchWidth(GetOutgoingLink(node, WorkflowC.IF_TRUE_KEY).Destination, childDepth) + GetBranchWidth(GetOutgoingLink(node, WorkflowC.IF_FALSE_KEY).Destination, childDepth)) +
                     10;
             }
             else if (WorkflowC.WORK_FLOW.Equals(node.LayoutTraits[WorkflowC.SHAPE_NODE_TYPE_KEY]) || node.LayoutTraits[WorkflowC.DRIFT_OUTGOING_LINK_KEY] == null)
             {
-                width = Math.Max(bounds.Width, GetBranchWidth(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, drift));
+                width = Math.Max(bounds.Width, GetBranchWidth(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, childDepth));
             }
             else if (WorkflowC.FOR.Equals(node.LayoutTraits[WorkflowC.SHAPE_NODE_TYPE_KEY]))
             {
                 // A FOR adds 5 for the back link drawn beside its body.
-                width = 5 + Math.Max(node.Bounds.Width, GetBranchWidth(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, drift));
+                width = 5 + Math.Max(node.Bounds.Width, GetBranchWidth(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, childDepth));
             }
 
             // A node whose merge node sits at another depth level is as wide as the wider of
@@ -420,7 +420,7 @@ namespace TA.TaskMigration
             {
                 return width;
             }
-            int drift = node.LayoutTraits[WorkflowC.DRIFT_TO] == null
+            int childDepth = node.LayoutTraits[WorkflowC.DRIFT_TO] == null
                     ? depthLevel : (int)node.LayoutTraits[WorkflowC.DRIFT_TO];
 
             // Default revise only considering children
@@ -428,16 +428,16 @@ namespace TA.TaskMigration
             {
                 // Example: IF Width 30 with an IF_TRUE subtree 40 wide gives max(15, 5 + 40) + 5 =
                 // 50.
-                width = Math.Max(bounds.Width / 2, 5 + GetBranchWidth(GetOutgoingLink(node, WorkflowC.IF_TRUE_KEY).Destination, drift)) +
+                width = Math.Max(bounds.Width / 2, 5 + GetBranchWidth(GetOutgoingLink(node, WorkflowC.IF_TRUE_KEY).Destination, childDepth)) +
                     5;
             }
             else if (WorkflowC.WORK_FLOW.Equals(node.LayoutTraits[WorkflowC.SHAPE_NODE_TYPE_KEY]) || node.LayoutTraits[WorkflowC.DRIFT_OUTGOING_LINK_KEY] == null)
             {
-                width = Math.Max(bounds.Width / 2, GetRightDrift(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, drift));
+                width = Math.Max(bounds.Width / 2, GetRightDrift(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, childDepth));
             }
             else if (WorkflowC.FOR.Equals(node.LayoutTraits[WorkflowC.SHAPE_NODE_TYPE_KEY]))
             {
-                width = Math.Max(node.Bounds.Width / 2, GetRightDrift(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, drift));
+                width = Math.Max(node.Bounds.Width / 2, GetRightDrift(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, childDepth));
             }
 
             if (node.LayoutTraits[WorkflowC.IF_THEN_JOIN_NODE_KEY] != null)
@@ -465,23 +465,23 @@ namespace TA.TaskMigration
             {
                 return width;
             }
-            int drift = node.LayoutTraits[WorkflowC.DRIFT_TO] == null
+            int childDepth = node.LayoutTraits[WorkflowC.DRIFT_TO] == null
                     ? depthLevel : (int)node.LayoutTraits[WorkflowC.DRIFT_TO];
 
             // Default revise only considering children
             if (WorkflowC.IF.Equals(node.LayoutTraits[WorkflowC.SHAPE_NODE_TYPE_KEY]))
             {
-                width = Math.Max(bounds.Width / 2, 5 + GetBranchWidth(GetOutgoingLink(node, WorkflowC.IF_FALSE_KEY).Destination, drift)) +
+                width = Math.Max(bounds.Width / 2, 5 + GetBranchWidth(GetOutgoingLink(node, WorkflowC.IF_FALSE_KEY).Destination, childDepth)) +
                     5;
             }
             else if (WorkflowC.WORK_FLOW.Equals(node.LayoutTraits[WorkflowC.SHAPE_NODE_TYPE_KEY]) || node.LayoutTraits[WorkflowC.DRIFT_OUTGOING_LINK_KEY] == null)
             {
-                width = Math.Max(bounds.Width / 2, GetLeftDrift(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, drift));
+                width = Math.Max(bounds.Width / 2, GetLeftDrift(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, childDepth));
             }
             else if (WorkflowC.FOR.Equals(node.LayoutTraits[WorkflowC.SHAPE_NODE_TYPE_KEY]))
             {
                 // A FOR adds 5 here for its back link, which GetRightDrift does not.
-                width = 5 + Math.Max(node.Bounds.Width / 2, GetLeftDrift(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, drift));
+                width = 5 + Math.Max(node.Bounds.Width / 2, GetLeftDrift(GetOutgoingLink(node, WorkflowC.TRUE_KEY).Destination, childDepth));
             }
 
             if (node.LayoutTraits[WorkflowC.IF_THEN_JOIN_NODE_KEY] != null)
@@ -682,17 +682,17 @@ namespace TA.TaskMigration
         /// <summary>
         /// Initialize the task with workflow type
         /// </summary>
-        /// <param name="isNewTask"></param>
+        /// <param name="loadFromPath"></param>
         /// <param name="path"></param>
-        private void InitializeTask(bool isNewTask = false, string path = null)
+        private void InitializeTask(bool loadFromPath = false, string path = null)
         {
             // This core initialisation runs on every call, before any Task is created.
             TA.Core.Shared.Common.Initialize(@"ExampleLicensee", @"<LICENSE_KEY>", "Task Automation", ProductTypes.TaskAutomation,
                  CertificateTypes.Vendor);
 
-            // isnewtask ends up as the inverse of isNewTask. Loading a path clears it, and a blank
+            // isnewtask is the inverse of loadFromPath. Loading a path clears it, and a blank
             // task sets it.
-            if (isNewTask)
+            if (loadFromPath)
             {
                 this.wTask = new Task(path, TaskTypes.Workflow);
                 this.filename = path;
@@ -713,9 +713,9 @@ namespace TA.TaskMigration
         /// Only the file name without folder or extension is kept. Example: C:\Tasks\Daily.aap
         /// contributes "Daily".
         /// </summary>
-        private string EmbedImgFromtoolStrip(string paths)
+        private string EmbedImgFromtoolStrip(string taskPath)
         {
-            return @"pack://application:,,,/ToolbarIcons/" + Path.GetFileNameWithoutExtension(paths);
+            return @"pack://application:,,,/ToolbarIcons/" + Path.GetFileNameWithoutExtension(taskPath);
         }
 
         private void AddXMLCommand()
@@ -730,22 +730,22 @@ namespace TA.TaskMigration
         /// </summary>
         private void AddEndNode(DiagramLink dlink)
         {
-            ShapeNode stnode = dlink.Destination as ShapeNode;
-            if (stnode.Text == WorkflowShapeName.End.ToString())
+            ShapeNode destinationNode = dlink.Destination as ShapeNode;
+            if (destinationNode.Text == WorkflowShapeName.End.ToString())
             {
                 return;
             }
             string sn1 = dlink.LayoutTraits[WorkflowC.SHAPE_NODE_TYPE_KEY].ToString();
-            ShapeNode stempNode = diagram.Factory.CreateShapeNode(defaultNodeSize, Shapes.Terminator);
+            ShapeNode endNode = diagram.Factory.CreateShapeNode(defaultNodeSize, Shapes.Terminator);
 
-            stempNode.Text = WorkflowShapeName.End.ToString();
-            stempNode.AllowIncomingLinks = true;
-            stempNode.AllowOutgoingLinks = false;
-            stempNode.Brush = new MindFusion.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 215, 155));
-            stempNode.Pen.Color = System.Drawing.Color.FromArgb(255, 175, 54);
-            stempNode.Pen.Width = 0.75f;
-            stempNode.LayoutTraits[WorkflowC.TOOLTIP_KEY] = "";
-            dlink.Destination = stempNode;
+            endNode.Text = WorkflowShapeName.End.ToString();
+            endNode.AllowIncomingLinks = true;
+            endNode.AllowOutgoingLinks = false;
+            endNode.Brush = new MindFusion.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 215, 155));
+            endNode.Pen.Color = System.Drawing.Color.FromArgb(255, 175, 54);
+            endNode.Pen.Width = 0.75f;
+            endNode.LayoutTraits[WorkflowC.TOOLTIP_KEY] = "";
+            dlink.Destination = endNode;
             RelayoutAfterLinkInsertion(dlink);
             diagram.Tag = ((int)diagram.Tag) + 1;
         }
@@ -809,7 +809,7 @@ namespace TA.TaskMigration
         /// LinkCreated handler. A link the user draws is always removed and, when allowed, replaced
         /// by one made through CreateLink so that it carries the right layout key.
         /// </summary>
-        private void LnkProNodCreat(Object sender, MindFusion.Diagramming.LinkEventArgs e)
+        private void Diagram_LinkCreated(Object sender, MindFusion.Diagramming.LinkEventArgs e)
         {
             ShapeNode origin = e.Link.Origin as ShapeNode;
             ShapeNode destination = e.Link.Destination as ShapeNode;
@@ -883,7 +883,7 @@ namespace TA.TaskMigration
         /// LinkCreating handler. It cancels links starting from an End node or a node with empty
         /// text, unless the shape's DisplayName is the For_Next name.
         /// </summary>
-        private void LinkProgrammNodeCreation(object sender, LinkValidationEventArgs e)
+        private void Diagram_LinkCreating(object sender, LinkValidationEventArgs e)
         {
             ShapeNode origin = e.Origin as ShapeNode;
             if (origin != null)
@@ -907,7 +907,7 @@ namespace TA.TaskMigration
         /// </summary>
         public string LoadWorkflowFromXml(string srcfile, string destFile, out ITask wTask)
         {
-            string src = string.Empty, destination = string.Empty;
+            string result = string.Empty, diagramXml = string.Empty;
 
             InitializeTask(false);
             this.diagram.Tag = 0;
@@ -918,16 +918,16 @@ namespace TA.TaskMigration
             this.diagram.MeasureUnit = GraphicsUnit.Millimeter;
             ConfigureDiagram();
             ConfigureNodesAndLinks();
-            destination = diagram.SaveToString(SaveToStringFormat.BaseXml, true);
+            diagramXml = diagram.SaveToString(SaveToStringFormat.BaseXml, true);
             // The exit command is added after all node commands, so it comes last in the list
             // before Save.
-            AddExitHTMLCommandToTask(destination);
+            AddExitHTMLCommandToTask(diagramXml);
             // The schedule settings are looked up through the source path, so they must be read
             // before saving.
             ConvertDateTime(srcfile);
-            src = this.wTask.Save(destFile);
+            result = this.wTask.Save(destFile);
             wTask = this.wTask;
-            return src;
+            return result;
 
         }
 
@@ -1117,8 +1117,8 @@ namespace TA.TaskMigration
         private void ConfigureNodesAndLinks()
         {
             string[] list = null;
-            string Path = string.Empty;
-            string window;
+            string taskPath = string.Empty;
+            string windowIndicator;
             try
             {
                 foreach (ShapeNode node in diagram.Nodes)
@@ -1136,10 +1136,10 @@ namespace TA.TaskMigration
                         {
                             col = 2;
                         }
-                        RectangleF f1 = new RectangleF(col, node.Bounds.Y / 3.5f, defaultNodeSize.Width, defaultNodeSize.Height);
+                        RectangleF newBounds = new RectangleF(col, node.Bounds.Y / 3.5f, defaultNodeSize.Width, defaultNodeSize.Height);
                         node.Font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold, GraphicsUnit.Point);
                         node.Shape = Shapes.Terminator;
-                        node.Bounds = f1;
+                        node.Bounds = newBounds;
                         node.Text = "Start";
                         node.TextColor = System.Drawing.Color.FromArgb(102, 153, 0);
                         node.AllowOutgoingLinks = true;
@@ -1165,13 +1165,13 @@ namespace TA.TaskMigration
                     }
                     else if (list[1].Equals("End"))
                     {
-                        RectangleF r1 = node.Bounds;
+                        RectangleF oldBounds = node.Bounds;
                         // End nodes are scaled by X / 3.5 and Y / 3.53. Example: (175, 70.6)
                         // becomes (50, 20).
-                        RectangleF f1 = new RectangleF(r1.X / 3.5f, node.Bounds.Y / 3.53f, defaultNodeSize.Width, defaultNodeSize.Height);
+                        RectangleF newBounds = new RectangleF(oldBounds.X / 3.5f, node.Bounds.Y / 3.53f, defaultNodeSize.Width, defaultNodeSize.Height);
                         node.Font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold, GraphicsUnit.Point);
                         node.Shape = Shapes.Terminator;
-                        node.Bounds = f1;
+                        node.Bounds = newBounds;
                         node.AllowOutgoingLinks = false;
                         node.AllowIncomingLinks = true;
                         node.Text = WorkflowShapeName.End.ToString();
@@ -1200,14 +1200,14 @@ namespace TA.TaskMigration
                             wfCtrl.InitializeParameters();
                             // Legacy task extensions are mapped: .aatt becomes .aap, and .aatp
                             // becomes .aam. Any other extension leaves the Task parameter unset.
-                            Path = Common.ConvertToAA70ApplicationPath(list[2], false);
-                            if (System.IO.Path.GetExtension(Path).Equals(".aatt"))
+                            taskPath = Common.ConvertToAA70ApplicationPath(list[2], false);
+                            if (System.IO.Path.GetExtension(taskPath).Equals(".aatt"))
                             {
-                                wfCtrl.SetParameter(RunTask.Task.ToString(), System.IO.Path.ChangeExtension(Path, ".aap"));
+                                wfCtrl.SetParameter(RunTask.Task.ToString(), System.IO.Path.ChangeExtension(taskPath, ".aap"));
                             }
-                            else if (System.IO.Path.GetExtension(Path).Equals(".aatp"))
+                            else if (System.IO.Path.GetExtension(taskPath).Equals(".aatp"))
                             {
-                                wfCtrl.SetParameter(RunTask.Task.ToString(), System.IO.Path.ChangeExtension(Path, ".aam"));
+                                wfCtrl.SetParameter(RunTask.Task.ToString(), System.IO.Path.ChangeExtension(taskPath, ".aam"));
                             }
 
 
@@ -1225,7 +1225,7 @@ namespace TA.TaskMigration
 
                             // The first character of field 4 selects the repeat option. Only "0"
                             // to "3" set parameters; any other value leaves Option unset.
-                            switch (list[4].Substring(0, 1).ToString())
+                            switch (list[4].Substring(0, 1))
                             {
                                 case "0":
                                     wfCtrl.SetParameter(RunTask.Option.ToString(), 0);
@@ -1288,15 +1288,15 @@ namespace TA.TaskMigration
                         }
                         // This styling runs even if parameter parsing above threw, since that
                         // catch is empty. The node is then built from whatever wfCtrl holds.
-                        RectangleF r1 = node.Bounds;
-                        RectangleF f1 = new RectangleF(r1.X / 3.5f, node.Bounds.Y / 3.5f, defaultNodeSize.Width, defaultNodeSize.Height);
+                        RectangleF oldBounds = node.Bounds;
+                        RectangleF newBounds = new RectangleF(oldBounds.X / 3.5f, node.Bounds.Y / 3.5f, defaultNodeSize.Width, defaultNodeSize.Height);
                         node.Shape = Shapes.Rectangle;
-                        node.Bounds = f1;
+                        node.Bounds = newBounds;
                         node.LayoutTraits[WorkflowC.SHAPE_NODE_TYPE_KEY] = WorkflowShapeName.RunTask.ToString();
                         node.LayoutTraits[WorkflowC.DEPTH_LEVEL_KEY] = diagram.Tag;
                         node.Text = EmbedImgFromtoolStrip(Convert.ToString(wfCtrl.GetParameter(RunTask.Task.ToString())));
                         node.TextColor = System.Drawing.Color.FromArgb(51, 51, 153);
-                        node.ToolTip = Convert.ToString(wfCtrl.EventData);
+                        node.ToolTip = wfCtrl.EventData;
                         node.AllowIncomingLinks = true;
                         node.AllowOutgoingLinks = true;
                         node.Font = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular, GraphicsUnit.Point);
@@ -1359,8 +1359,8 @@ namespace TA.TaskMigration
                                     wfCtrl.Name = "DropVariableV1";
                                     wfCtrl.InitializeParameters();
                                     wfCtrl.SetParameter("Title", list[3]);
-                                    window = GetWindowToolID(0, list[3]);
-                                    wfCtrl.SetParameter("WindowID", window);
+                                    windowIndicator = GetWindowToolID(0, list[3]);
+                                    wfCtrl.SetParameter("WindowID", windowIndicator);
                                     wfCtrl.SetParameter("WindowExistance", System.Convert.ToBoolean(System.Convert.ToInt32(list[10])));
                                     break;
                                 case "Drop When Control Command":
@@ -1368,25 +1368,24 @@ namespace TA.TaskMigration
                                     wfCtrl.Name = "DropWhenControlV1";
                                     wfCtrl.InitializeParameters();
                                     wfCtrl.SetParameter("Title", list[3]);
-                                    window = GetWindowToolID(0, list[3]);
-                                    wfCtrl.SetParameter("WindowID", window);
+                                    windowIndicator = GetWindowToolID(0, list[3]);
+                                    wfCtrl.SetParameter("WindowID", windowIndicator);
                                     wfCtrl.SetParameter("WindowExistance", System.Convert.ToBoolean(System.Convert.ToInt32(list[10])));
                                     break;
                                 case "Measure Text Value Command":
                                     wfCtrl.Group = "Measure";
 
-                                    WindowGenerator xy = new WindowGenerator();
+                                    WindowGenerator windowGenerator = new WindowGenerator();
 
                                     // The decoded title is split on 'å' into key/value pairs, each
                                     // split at its first 'ò'. Entry 8 holds the class name and the
                                     // title.
-                                    string stt = xy.GetTitle(list[10].ToString());
-                                    string[] listwin = stt.Split(Convert.ToChar('å'));
-                                    int objj = listwin[8].IndexOf("ò");
-                                    string classn = listwin[8].Substring(0, objj);
-                                    string titl = listwin[8].Substring(objj + 1);
-                                    AAHtmlControl control = new AAHtmlControl();
-                                    control = (AAHtmlControl)WindowAccessabilityManager.GetControlForObjectId(titl, typeof(AAHtmlControl));
+                                    string decodedTitle = windowGenerator.GetTitle(list[10]);
+                                    string[] titleEntries = decodedTitle.Split('å');
+                                    int separatorIndex = titleEntries[8].IndexOf("ò");
+                                    string classn = titleEntries[8].Substring(0, separatorIndex);
+                                    string titl = titleEntries[8].Substring(separatorIndex + 1);
+                                    AAHtmlControl control = (AAHtmlControl)WindowAccessabilityManager.GetControlForObjectId(titl, typeof(AAHtmlControl));
                                     if (control.IfWebControlExist)
                                     {
                                         wfCtrl.Name = "HTMLTextV1";
@@ -1396,11 +1395,11 @@ namespace TA.TaskMigration
                                         wfCtrl.Name = "MeasureTextValueV1";
                                     }
                                     wfCtrl.InitializeParameters();
-                                    foreach (string parameter in listwin)
+                                    foreach (string parameter in titleEntries)
                                     {
-                                        int obj = parameter.IndexOf("ò");
-                                        string key = parameter.Substring(0, obj);
-                                        string val = parameter.Substring(obj + 1);
+                                        int keyLength = parameter.IndexOf("ò");
+                                        string key = parameter.Substring(0, keyLength);
+                                        string val = parameter.Substring(keyLength + 1);
                                         // A key containing 'Ø' has its first two characters
                                         // dropped before it is matched below.
                                         if (key.Contains("Ø"))
@@ -1561,8 +1560,8 @@ namespace TA.TaskMigration
                                             wfCtrl.SetParameter("MatchAllProperty", "False");
                                             wfCtrl.SetParameter("MatchAllPropertyForParent", "False");
                                             wfCtrl.SetParameter("ControlType", "None");
-                                            int l = System.Convert.ToInt32(list[16]) - 444;
-                                            switch (l)
+                                            int mouseActionCode = System.Convert.ToInt32(list[16]) - 444;
+                                            switch (mouseActionCode)
                                             {
                                                 case 1:
                                                     wfCtrl.SetParameter("MouseActions", "None");
@@ -1677,15 +1676,14 @@ namespace TA.TaskMigration
                                         case "Modern UI":
                                             wfCtrl.Group = "Measure";
 
-                                            ModernUIControlStructure wwww = new ModernUIControlStructure();
+                                            ModernUIControlStructure modernUIStructure = new ModernUIControlStructure();
 
-                                            string Stcx = wwww.getSC(list[10].ToString(), true);
-                                            string[] windowlist = Stcx.Split(Convert.ToChar('å'));
-                                            int obj = windowlist[8].IndexOf("ò");
-                                            string title = windowlist[8].Substring(0, obj);
-                                            string className = windowlist[8].Substring(obj + 1);
-                                            AAHtmlControl control2 = new AAHtmlControl();
-                                            control2 = (AAHtmlControl)WindowAccessabilityManager.GetControlForObjectId(className, typeof(AAHtmlControl));
+                                            string controlData = modernUIStructure.getSC(list[10], true);
+                                            string[] windowlist = controlData.Split('å');
+                                            int keyLength = windowlist[8].IndexOf("ò");
+                                            string title = windowlist[8].Substring(0, keyLength);
+                                            string className = windowlist[8].Substring(keyLength + 1);
+                                            AAHtmlControl control2 = (AAHtmlControl)WindowAccessabilityManager.GetControlForObjectId(className, typeof(AAHtmlControl));
                                             if (control2.IfWebControlExist)
                                             {
                                                 wfCtrl.Name = "ModernUITextv1";
@@ -1737,15 +1735,15 @@ namespace TA.TaskMigration
 
                         }
 
-                        RectangleF r1 = node.Bounds;
+                        RectangleF oldBounds = node.Bounds;
                         // Condition nodes are 10 units taller than defaultNodeSize (30 x 20),
                         // which matches the fixed 20 height constraints set below.
-                        RectangleF f1 = new RectangleF(r1.X / 3.5f, node.Bounds.Y / 3.5f, defaultNodeSize.Width, defaultNodeSize.Height + 10);
+                        RectangleF newBounds = new RectangleF(oldBounds.X / 3.5f, node.Bounds.Y / 3.5f, defaultNodeSize.Width, defaultNodeSize.Height + 10);
                         node.Font = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular, GraphicsUnit.Point);
                         node.Shape = Shapes.Decision;
-                        node.Bounds = f1;
-                        node.Text = Convert.ToString("C=" + wfCtrl.Caption);
-                        node.ToolTip = Convert.ToString(wfCtrl.EventData);
+                        node.Bounds = newBounds;
+                        node.Text = "C=" + wfCtrl.Caption;
+                        node.ToolTip = wfCtrl.EventData;
                         node.AllowIncomingLinks = true;
                         node.AllowOutgoingLinks = true;
                         node.Brush = new MindFusion.Drawing.SolidBrush(System.Drawing.Color.FromArgb(230, 230, 230));
@@ -1829,21 +1827,20 @@ namespace TA.TaskMigration
         }
 
         /// <summary>
-        /// PrNm holds 'å'-separated "key=value" pairs, and wfCtrl must already be set. The result
+        /// propertyPairs holds 'å'-separated "key=value" pairs, and wfCtrl must already be set. The result
         /// is wfCtrl with its ConXml parameter filled.
         /// </summary>
-        private void MakeCommand(string command, string PrNm, string propslist, bool iscis, string fname)
+        private void MakeCommand(string command, string propertyPairs, string controlPath, bool iscis, string windowIndicator)
         {
-            char splitChar = 'å';
-            string[] propList = PrNm.Split(splitChar);
+            string[] propList = propertyPairs.Split('å');
             wfCtrl.InitializeParameters();
             CommandMigrator objab = new CommandMigrator();
             objab.Cmd = (Command)wfCtrl;
-            objab.WindowIndicator = fname;
+            objab.WindowIndicator = windowIndicator;
             SortedList parms = null;
-            if (propslist != string.Empty)
+            if (controlPath != string.Empty)
             {
-                objab.Path = propslist;
+                objab.Path = controlPath;
 
             }
             objab.SetMWCCommonProperty();
@@ -1895,8 +1892,7 @@ namespace TA.TaskMigration
                 objcontrol.PropertyValues[ii] = parms[parms.GetKey(ii)].ToString();
 
             }
-            string str = global::Serialization.ControlSerializer.Serialize(objcontrol, typeof(ControlProperties));
-            wfCtrl.SetParameter("ConXml", str);
+            wfCtrl.SetParameter("ConXml", global::Serialization.ControlSerializer.Serialize(objcontrol, typeof(ControlProperties)));
             // Validate runs only after ConXml is set.
             wfCtrl.Validate();
         }
@@ -2109,8 +2105,8 @@ namespace TA.TaskMigration
             this.diagram.DynamicLinks = true;
             this.diagram.LinksSnapToBorders = true;
             this.diagram.ValidityChecks = false;
-            this.diagram.LinkCreating += new MindFusion.Diagramming.LinkValidationEventHandler(this.LinkProgrammNodeCreation);
-            this.diagram.LinkCreated += new MindFusion.Diagramming.LinkEventHandler(this.LnkProNodCreat);
+            this.diagram.LinkCreating += new MindFusion.Diagramming.LinkValidationEventHandler(this.Diagram_LinkCreating);
+            this.diagram.LinkCreated += new MindFusion.Diagramming.LinkEventHandler(this.Diagram_LinkCreated);
             // 
             // frmWorkFlow
             // 
