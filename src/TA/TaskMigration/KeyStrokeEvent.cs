@@ -116,13 +116,12 @@ namespace TA.TaskMigration
         {
             // The modifier bits come from KeyData, not from the hook struct. vkCode 65 with
             // Control and Shift set gives Keys.A | Keys.Control | Keys.Shift.
-            KeyEventArgs keyEventArgs = new KeyEventArgs(
+            return new KeyEventArgs(
                 (Keys)(KeyHookStruct.vkCode |
                 ((KeyData.Control) ? (int)Keys.Control : 0) |
                 ((KeyData.Shift) ? (int)Keys.Shift : 0) |
                 ((KeyData.Alt) ? (int)Keys.Alt : 0)
                 ));
-            return keyEventArgs;
         }
 
         /// <summary>
@@ -221,7 +220,7 @@ namespace TA.TaskMigration
         /// </summary>
         public char GetCharValue(char key, bool isShift)
         {
-            char returnChar = new char();
+            char returnChar = '\0';
             if (isShift)
             {
                 returnChar = key;
@@ -334,7 +333,7 @@ namespace TA.TaskMigration
                         }
                     default:
                         {
-                            returnChar = MakeCharLowerCase(returnChar);
+                            returnChar = SwapCharCase(returnChar);
                             break;
                         }
                 }
@@ -348,21 +347,21 @@ namespace TA.TaskMigration
         /// Swaps the case of ASCII letters, so 'A' (65) becomes 'a' (97) and 'a' becomes 'A'.
         /// Anything outside A–Z and a–z returns '\0'.
         /// </summary>
-        private char MakeCharLowerCase(char c)
+        private char SwapCharCase(char c)
         {
-            char lowerChar = ('\0');
+            char swappedChar = '\0';
             if (c > 64 && c < 91)
             {
-                lowerChar = (char)(c + 32);
+                swappedChar = (char)(c + 32);
             }
             else
             {
                 if (c > 96 && c < 123)
                 {
-                    lowerChar = (char)(c - 32);
+                    swappedChar = (char)(c - 32);
                 }
             }
-            return lowerChar;
+            return swappedChar;
         }
         /// <summary>
         /// On key-down this returns the bracket token for special keys and the typed character
@@ -375,58 +374,58 @@ namespace TA.TaskMigration
             {
                 switch (KeyHookStruct.vkCode)
                 {
-                    case 8: return "[BACKSPACE]";
-                    case 9: return "[TAB]";
-                    case 13: return "[ENTER]";
-                    case 19: return "[PAUSE]";
-                    case 20: return "[CAPS LOCK]";
-                    case 27: return "[ESC]";
-                    case 33: return "[PAGE UP]";
-                    case 34: return "[PAGE DOWN]";
-                    case 35: return "[END]";
-                    case 36: return "[HOME]";
-                    case 37: return "[LEFT ARROW]";
-                    case 38: return "[UP ARROW]";
-                    case 39: return "[RIGHT ARROW]";
-                    case 40: return "[DOWN ARROW]";
-                    case 44: return "[PRINT SCREEN]";
-                    case 45: return "[INSERT]";
-                    case 46: return "[DELETE]";
+                    case (int)Keys.Back: return "[BACKSPACE]";
+                    case (int)Keys.Tab: return "[TAB]";
+                    case (int)Keys.Enter: return "[ENTER]";
+                    case (int)Keys.Pause: return "[PAUSE]";
+                    case (int)Keys.Capital: return "[CAPS LOCK]";
+                    case (int)Keys.Escape: return "[ESC]";
+                    case (int)Keys.Prior: return "[PAGE UP]";
+                    case (int)Keys.Next: return "[PAGE DOWN]";
+                    case (int)Keys.End: return "[END]";
+                    case (int)Keys.Home: return "[HOME]";
+                    case (int)Keys.Left: return "[LEFT ARROW]";
+                    case (int)Keys.Up: return "[UP ARROW]";
+                    case (int)Keys.Right: return "[RIGHT ARROW]";
+                    case (int)Keys.Down: return "[DOWN ARROW]";
+                    case (int)Keys.Snapshot: return "[PRINT SCREEN]";
+                    case (int)Keys.Insert: return "[INSERT]";
+                    case (int)Keys.Delete: return "[DELETE]";
                     // The '4' key with Shift is written as the escaped token "[$]". Without Shift
                     // it falls through to the character lookup.
-                    case 52:
+                    case (int)Keys.D4:
                         {
                             if (KeyData.Shift)
                                 return "[$]";
                             break;
                         }
-                    case 91:
-                    case 92: return "[WIN DOWN]";
-                    case 93: return "[APP]";
-                    case 112: return "[F1]";
-                    case 113: return "[F2]";
-                    case 114: return "[F3]";
-                    case 115: return "[F4]";
-                    case 116: return "[F5]";
-                    case 117: return "[F6]";
-                    case 118: return "[F7]";
-                    case 119: return "[F8]";
-                    case 120: return "[F9]";
-                    case 121: return "[F10]";
-                    case 122: return "[F11]";
-                    case 123: return "[F12]";
+                    case (int)Keys.LWin:
+                    case (int)Keys.RWin: return "[WIN DOWN]";
+                    case (int)Keys.Apps: return "[APP]";
+                    case (int)Keys.F1: return "[F1]";
+                    case (int)Keys.F2: return "[F2]";
+                    case (int)Keys.F3: return "[F3]";
+                    case (int)Keys.F4: return "[F4]";
+                    case (int)Keys.F5: return "[F5]";
+                    case (int)Keys.F6: return "[F6]";
+                    case (int)Keys.F7: return "[F7]";
+                    case (int)Keys.F8: return "[F8]";
+                    case (int)Keys.F9: return "[F9]";
+                    case (int)Keys.F10: return "[F10]";
+                    case (int)Keys.F11: return "[F11]";
+                    case (int)Keys.F12: return "[F12]";
                     // Bracket keys are returned bare, not as the escaped "[[]" and "[]]" tokens.
-                    case 219: return "[";
-                    case 221: return "]";
-                    case 144: return "[NUM LOCK]";
-                    case 145: return "[SCROLL LOCK]";
-                    case 164:
-                    case 165: return "[ALT DOWN]";
-                    case 160:
-                    case 161: return "[SHIFT DOWN]";
-                    case 162:
-                    case 163: return "[CTRL DOWN]";
-                    case 220:
+                    case (int)Keys.OemOpenBrackets: return "[";
+                    case (int)Keys.OemCloseBrackets: return "]";
+                    case (int)Keys.NumLock: return "[NUM LOCK]";
+                    case (int)Keys.Scroll: return "[SCROLL LOCK]";
+                    case (int)Keys.LMenu:
+                    case (int)Keys.RMenu: return "[ALT DOWN]";
+                    case (int)Keys.LShiftKey:
+                    case (int)Keys.RShiftKey: return "[SHIFT DOWN]";
+                    case (int)Keys.LControlKey:
+                    case (int)Keys.RControlKey: return "[CTRL DOWN]";
+                    case (int)Keys.OemPipe:
                     default:
                         break;
                 }
@@ -438,24 +437,24 @@ namespace TA.TaskMigration
             {
                 switch (KeyHookStruct.vkCode)
                 {
-                    case 164:
-                    case 165: return "[ALT UP]";
-                    case 160:
-                    case 161: return "[SHIFT UP]";
-                    case 162:
-                    case 163: return "[CTRL UP]";
-                    case 91:
-                    case 92: return "[WIN UP]";
-                    case 96: return "0";
-                    case 97: return "1";
-                    case 98: return "2";
-                    case 99: return "3";
-                    case 100: return "4";
-                    case 101: return "5";
-                    case 102: return "6";
-                    case 103: return "7";
-                    case 104: return "8";
-                    case 105: return "9";
+                    case (int)Keys.LMenu:
+                    case (int)Keys.RMenu: return "[ALT UP]";
+                    case (int)Keys.LShiftKey:
+                    case (int)Keys.RShiftKey: return "[SHIFT UP]";
+                    case (int)Keys.LControlKey:
+                    case (int)Keys.RControlKey: return "[CTRL UP]";
+                    case (int)Keys.LWin:
+                    case (int)Keys.RWin: return "[WIN UP]";
+                    case (int)Keys.NumPad0: return "0";
+                    case (int)Keys.NumPad1: return "1";
+                    case (int)Keys.NumPad2: return "2";
+                    case (int)Keys.NumPad3: return "3";
+                    case (int)Keys.NumPad4: return "4";
+                    case (int)Keys.NumPad5: return "5";
+                    case (int)Keys.NumPad6: return "6";
+                    case (int)Keys.NumPad7: return "7";
+                    case (int)Keys.NumPad8: return "8";
+                    case (int)Keys.NumPad9: return "9";
 
                 }
             }
@@ -482,10 +481,10 @@ namespace TA.TaskMigration
         public bool CheckKeySequence(string s, string key)
         {
             Stack<string> stack = new Stack<string>();
-            string str = s;
-            while (str.Length > 0)
+            string rest = s;
+            while (rest.Length > 0)
             {
-                int idx = str.IndexOf("[" + key);
+                int idx = rest.IndexOf("[" + key);
                 if (idx == -1)
                 {
                     if (stack.Count == 0)
@@ -494,9 +493,9 @@ namespace TA.TaskMigration
                         return false;
                 }
 
-                str = str.Substring(idx);
-                string strkey = str.Substring(0, str.IndexOf("]") + 1);
-                if (strkey.Contains("DOWN"))
+                rest = rest.Substring(idx);
+                string token = rest.Substring(0, rest.IndexOf("]") + 1);
+                if (token.Contains("DOWN"))
                 {
                     stack.Push("DOWN");
                 }
@@ -507,7 +506,7 @@ namespace TA.TaskMigration
                     else
                         return false;
                 }
-                str = str.Substring(str.IndexOf(strkey) + strkey.Length);
+                rest = rest.Substring(rest.IndexOf(token) + token.Length);
             }
 
             if (stack.Count > 0)
@@ -549,10 +548,10 @@ namespace TA.TaskMigration
             String mCh = "";
             String tempkeystring;
             String strEventData = "";
-            int nIndex, len;
+            int keyCode, len;
             int totalTimeSinceLastEvent = 0;
-            bool hasErrors = false;
-            bool hasSpace = false;
+            bool isVar = false;
+            bool endsCommand = false;
             bool hasPendingData = false;
             var lstComds = new List<ICommand>();
             tempkeystring = keystring;
@@ -561,16 +560,14 @@ namespace TA.TaskMigration
             WinInd = wind;
             while (tempkeystring.Length > 0)
             {
-                hasSpace = false;
+                endsCommand = false;
                 khs = new KeyboardHookStruct();
                 KeyData = new KeystrokeData();
 
                 if (tempkeystring.Substring(0, 1) == "[")
                 {
-                    String temp;
-                    temp = tempkeystring;
 
-                    tempkeystring = tempkeystring.Substring(temp.IndexOf('['));
+                    tempkeystring = tempkeystring.Substring(tempkeystring.IndexOf('['));
                     if (tempkeystring.Contains("]"))
                     {
                         try
@@ -582,10 +579,10 @@ namespace TA.TaskMigration
                             // The Alt-Gr tokens, in any case, take this path instead of the key
                             // table: Alt-Gr is LAlt with LControl, pressed for [ALT GR DOWN] and
                             // released for [ALT GR UP].
-                            if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrDown.ToLower()) || mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrUp.ToLower()))
+                            if (mCh.ToLower().Contains(KeyTokens.AltGrDown.ToLower()) || mCh.ToLower().Contains(KeyTokens.AltGrUp.ToLower()))
                             {
 
-                                if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrDown.ToLower()))
+                                if (mCh.ToLower().Contains(KeyTokens.AltGrDown.ToLower()))
                                 {
                                     int key = GetKeyFromChar("LAlt", true);
                                     isPrevAltDown = true;
@@ -594,7 +591,7 @@ namespace TA.TaskMigration
                                     Key = '\0';
                                     WinTitle = wTitle;
                                     TimeSinceLastEvent = 0;
-                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, Key, TimeSinceLastEvent, hasErrors, string.Empty, WinInd, WinTitle));
+                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, Key, TimeSinceLastEvent, isVar, string.Empty, WinInd, WinTitle));
 
                                     key = GetKeyFromChar("LControlKey", true);
                                     isPrevCtrlDown = true;
@@ -603,10 +600,10 @@ namespace TA.TaskMigration
                                     Key = '\0';
                                     WinTitle = wTitle;
                                     TimeSinceLastEvent = 0;
-                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, Key, TimeSinceLastEvent, hasErrors, string.Empty, WinInd, WinTitle));
+                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, Key, TimeSinceLastEvent, isVar, string.Empty, WinInd, WinTitle));
                                 }
 
-                                if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrUp.ToLower()))
+                                if (mCh.ToLower().Contains(KeyTokens.AltGrUp.ToLower()))
                                 {
                                     int key = GetKeyFromChar("LAlt", true);
                                     isPrevAltDown = false;
@@ -615,7 +612,7 @@ namespace TA.TaskMigration
                                     Key = '\0';
                                     WinTitle = wTitle;
                                     TimeSinceLastEvent = 0;
-                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, Key, TimeSinceLastEvent, hasErrors, string.Empty, WinInd, WinTitle));
+                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, Key, TimeSinceLastEvent, isVar, string.Empty, WinInd, WinTitle));
 
                                     key = GetKeyFromChar("LControlKey", true);
                                     isPrevCtrlDown = false;
@@ -624,7 +621,7 @@ namespace TA.TaskMigration
                                     Key = '\0';
                                     WinTitle = wTitle;
                                     TimeSinceLastEvent = 0;
-                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, Key, TimeSinceLastEvent, hasErrors, string.Empty, WinInd, WinTitle));
+                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, Key, TimeSinceLastEvent, isVar, string.Empty, WinInd, WinTitle));
                                 }
 
                                 // A lone '[' left after the token is dropped here. Otherwise the
@@ -641,26 +638,19 @@ namespace TA.TaskMigration
                             }
                             else
                             {
-                                if (mCh.Contains("$"))
-                                {
-                                    nIndex = GetKeyFromChar(mCh, true);
-                                }
-                                else
-                                {
-                                    nIndex = GetKeyFromChar(mCh, true);
-                                }
+                                keyCode = GetKeyFromChar(mCh, true);
                                 // 0 means the token is not in GetKeyFromChar's table. The whole
                                 // parse stops with "" and no commands.
-                                if (nIndex == 0)
+                                if (keyCode == 0)
                                 {
                                     return "";
                                 }
 
                                 // These key codes mark the end of a command. The split happens
                                 // after this token's events are added and its text appended.
-                                if (nIndex == 13 || nIndex == 10 || nIndex == 9)
+                                if (keyCode == (int)Keys.Enter || keyCode == (int)Keys.LineFeed || keyCode == (int)Keys.Tab)
                                 {
-                                    hasSpace = true;
+                                    endsCommand = true;
                                 }
                                 tempkeystring = tempkeystring.Substring(len + 1);
 
@@ -670,45 +660,45 @@ namespace TA.TaskMigration
                                 // and key-up pair in the else branch.
                                 if (mCh.ToLower().Contains("[APP]".ToLower()) || mCh.ToLower().Contains("[LSHIFT UP]".ToLower()) || mCh.ToLower().Contains("[LCTRL UP]".ToLower()) || mCh.ToLower().Contains("[LALT UP]".ToLower()) || mCh.ToLower().Contains("[LWIN UP]".ToLower()))
                                 {
-                                    if (mCh == Convert.ToString("[LSHIFT DOWN]"))
+                                    if (mCh == "[LSHIFT DOWN]")
                                     {
                                         isPrevShiftDown = true;
                                         isCurrentShiftUp = false;
                                     }
-                                    else if (mCh == Convert.ToString("[LSHIFT UP]"))
+                                    else if (mCh == "[LSHIFT UP]")
                                     {
                                         // A release counts only after the matching press. A stray
                                         // release leaves the flags as they were but still records
                                         // its key-up below.
-                                        if (isPrevShiftDown == true)
+                                        if (isPrevShiftDown)
                                         {
                                             isPrevShiftDown = false;
                                             isCurrentShiftUp = true;
                                         }
                                     }
 
-                                    if (mCh == Convert.ToString("[LCTRL DOWN]"))
+                                    if (mCh == "[LCTRL DOWN]")
                                     {
                                         isPrevCtrlDown = true;
                                         isCurrentCtrlUp = false;
                                     }
-                                    else if (mCh == Convert.ToString("[LCTRL UP]"))
+                                    else if (mCh == "[LCTRL UP]")
                                     {
-                                        if (isPrevCtrlDown == true)
+                                        if (isPrevCtrlDown)
                                         {
                                             isPrevCtrlDown = false;
                                             isCurrentCtrlUp = true;
                                         }
                                     }
 
-                                    if (mCh == Convert.ToString("[LALT DOWN]"))
+                                    if (mCh == "[LALT DOWN]")
                                     {
                                         isPrevAltDown = true;
                                         isCurrentAltUp = false;
                                     }
-                                    else if (mCh == Convert.ToString("[LALT UP]"))
+                                    else if (mCh == "[LALT UP]")
                                     {
-                                        if (isPrevAltDown == true)
+                                        if (isPrevAltDown)
                                         {
                                             isPrevAltDown = false;
                                             isCurrentAltUp = true;
@@ -717,28 +707,28 @@ namespace TA.TaskMigration
 
                                     // The Current*Up flags, not the held-down flags, become the
                                     // Control, Shift and Alt fields of this event.
-                                    KeyData = FillKeystrokeData(nIndex, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
+                                    KeyData = FillKeystrokeData(keyCode, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
                                     Key = '\0';
                                     WinTitle = wTitle;
                                     TimeSinceLastEvent = 0;
-                                    if (mCh == Convert.ToString("[APP]") || mCh == Convert.ToString("[LSHIFT DOWN]")
-                                        || mCh == Convert.ToString("[LCTRL DOWN]") || mCh == Convert.ToString("[LALT DOWN]"))
+                                    if (mCh == "[APP]" || mCh == "[LSHIFT DOWN]"
+                                        || mCh == "[LCTRL DOWN]" || mCh == "[LALT DOWN]")
                                     {
                                         _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, Key,
-                                        TimeSinceLastEvent, hasErrors, string.Empty, WinInd, WinTitle));
+                                        TimeSinceLastEvent, isVar, string.Empty, WinInd, WinTitle));
                                     }
-                                    else if (mCh == Convert.ToString("[LSHIFT UP]") || mCh == Convert.ToString("[LCTRL UP]")
-                                        || mCh == Convert.ToString("[LWIN UP]") || mCh == Convert.ToString("[LALT UP]"))
+                                    else if (mCh == "[LSHIFT UP]" || mCh == "[LCTRL UP]"
+                                        || mCh == "[LWIN UP]" || mCh == "[LALT UP]")
                                     {
                                         _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, Key,
-                                        TimeSinceLastEvent, hasErrors, string.Empty, WinInd, WinTitle));
+                                        TimeSinceLastEvent, isVar, string.Empty, WinInd, WinTitle));
                                     }
                                 }
                                 else
                                 {
                                     // Key holds the literal character only for the escaped "[[]",
                                     // "[]]" and "[$]" tokens, and '\0' for every other token.
-                                    KeyData = FillKeystrokeData(nIndex, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
+                                    KeyData = FillKeystrokeData(keyCode, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
                                     if (mCh == "[[]")
                                     {
                                         Key = '[';
@@ -764,8 +754,8 @@ namespace TA.TaskMigration
                                     {
                                         totalTimeSinceLastEvent += delayPerChar;
                                     }
-                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, Key, TimeSinceLastEvent, hasErrors, string.Empty, WinInd, WinTitle));
-                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, Key, 0, hasErrors, string.Empty, WinInd, WinTitle));
+                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, Key, TimeSinceLastEvent, isVar, string.Empty, WinInd, WinTitle));
+                                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, Key, 0, isVar, string.Empty, WinInd, WinTitle));
                                 }
                             }
                         }
@@ -836,7 +826,7 @@ namespace TA.TaskMigration
                     // carry a modifier held by an earlier token.
                     isCtrlDown = isAltDown = isShiftDown = false;
 
-                    int iCode = Convert.ToInt32(((int)Convert.ToChar(c)).ToString());
+                    int iCode = (int)c;
                     mCh = Convert.ToString(c);
                     // Only character codes 0–255 are looked up on the keyboard layout. Other
                     // characters keep a default KeyData and get a key-down with no key-up.
@@ -877,13 +867,13 @@ namespace TA.TaskMigration
                                 // default KeyData and record a key-down only.
                                 if (st > 255)
                                 {
-                                    if (((int)st - WM_KEYDOWN) < 255)
+                                    if ((st - WM_KEYDOWN) < 255)
                                     {
                                         if (!isShiftDown)
                                         {
                                             isShiftDown= true;
                                         }
-                                        KeyData = FillKeystrokeData((int)st - WM_KEYDOWN, isCtrlDown,isShiftDown, isAltDown);
+                                        KeyData = FillKeystrokeData(st - WM_KEYDOWN, isCtrlDown,isShiftDown, isAltDown);
                                     }
                                     else
                                     {
@@ -914,12 +904,12 @@ namespace TA.TaskMigration
                     {
                         totalTimeSinceLastEvent += delayPerChar;
                     }
-                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, Key, TimeSinceLastEvent, hasErrors, string.Empty, WinInd, WinTitle));
+                    _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, Key, TimeSinceLastEvent, isVar, string.Empty, WinInd, WinTitle));
                     // The key-up is skipped for characters outside 0–255 and for scan-only
                     // results, which leaves a lone key-down.
                     if (iCode >= 0 && iCode <= 255 && !isScanKeyDownCode)
                     {
-                        _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, Key, 0, hasErrors, string.Empty, WinInd, WinTitle));
+                        _keystrokesEvents.Add(FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, Key, 0, isVar, string.Empty, WinInd, WinTitle));
                     }
                     if (tempkeystring.Length > 1)
                     {
@@ -934,14 +924,14 @@ namespace TA.TaskMigration
                 // being built.
                 strEventData = strEventData + mCh;
                 hasPendingData = true;
-                if (hasSpace)
+                if (endsCommand)
                 {
                     // The event list, text and delay total are reset so each command holds only
                     // what came after the previous split.
-                    ValideateAndAddCommand(mycmd, wTitle, strEventData,_keystrokesEvents, isEncrypt, lstComds, totalTimeSinceLastEvent, diffInDelay);
+                    ValidateAndAddCommand(mycmd, wTitle, strEventData,_keystrokesEvents, isEncrypt, lstComds, totalTimeSinceLastEvent, diffInDelay);
                     strEventData = "";
                     hasPendingData = false;
-                    hasSpace = false;
+                    endsCommand = false;
                     _keystrokesEvents = new List<KeyStrokeEvent>();
                     totalTimeSinceLastEvent = 0;
                 }
@@ -952,7 +942,7 @@ namespace TA.TaskMigration
             // instead.
             if (hasPendingData && lstComds.Count > 0)
             {
-                ValideateAndAddCommand(mycmd, wTitle, strEventData, _keystrokesEvents, isEncrypt, lstComds, totalTimeSinceLastEvent, diffInDelay);
+                ValidateAndAddCommand(mycmd, wTitle, strEventData, _keystrokesEvents, isEncrypt, lstComds, totalTimeSinceLastEvent, diffInDelay);
                 strEventData = "";
                 hasPendingData = false;
                 totalTimeSinceLastEvent = 0;
@@ -989,7 +979,7 @@ namespace TA.TaskMigration
             KeystrokeData KeyData = new KeystrokeData();
 
             char c;
-            bool hasSpace = false;
+            bool isVar = false;
 
             c = tempkeystring[0];
             mCh = Convert.ToString(c);
@@ -998,7 +988,7 @@ namespace TA.TaskMigration
 
             isCtrlDown = isAltDown = isShiftDown = false;
 
-            int iCode = Convert.ToInt32(((int)Convert.ToChar(c)).ToString());
+            int iCode = (int)c;
             mCh = Convert.ToString(c);
 
             // A literal '[' is reported through mCh in the escaped token form "[[]".
@@ -1037,13 +1027,13 @@ namespace TA.TaskMigration
                     {
                         if (st > 255)
                         {
-                            if (((int)st - WM_KEYDOWN) < 255)
+                            if ((st - WM_KEYDOWN) < 255)
                             {
                                 if (!isShiftDown)
                                 {
                                     isShiftDown = true;
                                 }
-                                KeyData = _keyStrokeEventPlayer.FillKeystrokeData((int)st - WM_KEYDOWN, isCtrlDown,
+                                KeyData = _keyStrokeEventPlayer.FillKeystrokeData(st - WM_KEYDOWN, isCtrlDown,
                                                                                   isShiftDown, isAltDown);
                             }
                             else
@@ -1068,10 +1058,10 @@ namespace TA.TaskMigration
             _keyStrokeEventPlayer.Key = c;
             _keyStrokeEventPlayer.WinTitle = wTitle;
             _keyStrokeEventPlayer.TimeSinceLastEvent = delayPerChar;
-            _keystrokesEvents.Add(_keyStrokeEventPlayer.FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, _keyStrokeEventPlayer.Key, _keyStrokeEventPlayer.TimeSinceLastEvent, hasSpace, string.Empty, _keyStrokeEventPlayer.WinInd, _keyStrokeEventPlayer.WinTitle));
+            _keystrokesEvents.Add(_keyStrokeEventPlayer.FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, _keyStrokeEventPlayer.Key, _keyStrokeEventPlayer.TimeSinceLastEvent, isVar, string.Empty, _keyStrokeEventPlayer.WinInd, _keyStrokeEventPlayer.WinTitle));
             if (iCode >= 0 && iCode <= 255 && !isScanKeyDownCode)
             {
-                _keystrokesEvents.Add(_keyStrokeEventPlayer.FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, _keyStrokeEventPlayer.Key, _keyStrokeEventPlayer.TimeSinceLastEvent, hasSpace, string.Empty, _keyStrokeEventPlayer.WinInd, _keyStrokeEventPlayer.WinTitle));
+                _keystrokesEvents.Add(_keyStrokeEventPlayer.FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, _keyStrokeEventPlayer.Key, _keyStrokeEventPlayer.TimeSinceLastEvent, isVar, string.Empty, _keyStrokeEventPlayer.WinInd, _keyStrokeEventPlayer.WinTitle));
             }
             if (tempkeystring.Length > 1)
             {
@@ -1094,60 +1084,59 @@ namespace TA.TaskMigration
            , ref Boolean isCurrentCtrlUp, ref Boolean isCurrentShiftUp, ref Boolean isCurrentAltUp, ref List<KeyStrokeEvent> _keystrokesEvents, ref KeyStrokeEvent _keyStrokeEventPlayer
             , string wTitle, ref string mCh,  ref string strEventData, ref Boolean isErr, int delayPerChar)
         {
-            int nIndex;
+            int keyCode;
             try
             {
                 int len;
-                string temp = tempkeystring;
                 KeyboardHookStruct khs;
                 khs = new KeyboardHookStruct();
                 KeystrokeData KeyData;
                 KeyData = new KeystrokeData();
 
-                tempkeystring = tempkeystring.Substring(temp.IndexOf('['));
+                tempkeystring = tempkeystring.Substring(tempkeystring.IndexOf('['));
                 len = tempkeystring.IndexOf(']');
                 // In "[]]" the first ']' is the key itself: the token ends at the next one.
                 if (len == 1) len = tempkeystring.IndexOf(']', 2);
                 mCh = tempkeystring.Substring(0, len + 1);
-                if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrDown.ToLower()) || mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrUp.ToLower()))
+                if (mCh.ToLower().Contains(KeyTokens.AltGrDown.ToLower()) || mCh.ToLower().Contains(KeyTokens.AltGrUp.ToLower()))
                 {
 
-                    if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrDown.ToLower()))
+                    if (mCh.ToLower().Contains(KeyTokens.AltGrDown.ToLower()))
                     {
-                        nIndex = GetKeyFromChar("LAlt", true);
+                        keyCode = GetKeyFromChar("LAlt", true);
                         isPrevAltDown = true;
                         isCurrentAltUp = false;
-                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(nIndex, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
+                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(keyCode, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
                         _keyStrokeEventPlayer.Key = '\0';
                         _keyStrokeEventPlayer.WinTitle = wTitle;
                         _keyStrokeEventPlayer.TimeSinceLastEvent = 0;
                         _keystrokesEvents.Add(_keyStrokeEventPlayer.FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, _keyStrokeEventPlayer.Key, _keyStrokeEventPlayer.TimeSinceLastEvent, false, string.Empty, _keyStrokeEventPlayer.WinInd, _keyStrokeEventPlayer.WinTitle));
 
-                        nIndex = GetKeyFromChar("LControlKey", true);
+                        keyCode = GetKeyFromChar("LControlKey", true);
                         isPrevCtrlDown = true;
                         isCurrentCtrlUp = false;
-                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(nIndex, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
+                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(keyCode, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
                         _keyStrokeEventPlayer.Key = '\0';
                         _keyStrokeEventPlayer.WinTitle = wTitle;
                         _keyStrokeEventPlayer.TimeSinceLastEvent = 0;
                         _keystrokesEvents.Add(_keyStrokeEventPlayer.FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, _keyStrokeEventPlayer.Key, _keyStrokeEventPlayer.TimeSinceLastEvent, false, string.Empty, _keyStrokeEventPlayer.WinInd, _keyStrokeEventPlayer.WinTitle));
                     }
 
-                    if (mCh.ToLower().Contains(KeyStrokeEvent.KeyTokens.AltGrUp.ToLower()))
+                    if (mCh.ToLower().Contains(KeyTokens.AltGrUp.ToLower()))
                     {
-                        nIndex = GetKeyFromChar("LAlt", true);
+                        keyCode = GetKeyFromChar("LAlt", true);
                         isPrevAltDown = false;
                         isCurrentAltUp = true;
-                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(nIndex, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
+                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(keyCode, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
                         _keyStrokeEventPlayer.Key = '\0';
                         _keyStrokeEventPlayer.WinTitle = wTitle;
                         _keyStrokeEventPlayer.TimeSinceLastEvent = 0;
                         _keystrokesEvents.Add(_keyStrokeEventPlayer.FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, _keyStrokeEventPlayer.Key, _keyStrokeEventPlayer.TimeSinceLastEvent, false, string.Empty, _keyStrokeEventPlayer.WinInd, _keyStrokeEventPlayer.WinTitle));
 
-                        nIndex = GetKeyFromChar("LControlKey", true);
+                        keyCode = GetKeyFromChar("LControlKey", true);
                         isPrevCtrlDown = false;
                         isCurrentCtrlUp = true;
-                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(nIndex, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
+                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(keyCode, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
                         _keyStrokeEventPlayer.Key = '\0';
                         _keyStrokeEventPlayer.WinTitle = wTitle;
                         _keyStrokeEventPlayer.TimeSinceLastEvent = 0;
@@ -1165,17 +1154,10 @@ namespace TA.TaskMigration
                 }
                 else
                 {
-                    if (mCh.Contains("$"))
-                    {
-                        nIndex = GetKeyFromChar(mCh, true);
-                    }
-                    else
-                    {
-                        nIndex = GetKeyFromChar(mCh, true);
-                    }
+                    keyCode = GetKeyFromChar(mCh, true);
                     // 0 means the token is not in GetKeyFromChar's table, and the caller turns
                     // isErr into a null result.
-                    if (nIndex == 0)
+                    if (keyCode == 0)
                     {
                         isErr = true;
                         return "";
@@ -1185,60 +1167,60 @@ namespace TA.TaskMigration
 
                     if (mCh.ToLower().Contains("[APP]".ToLower()) || mCh.ToLower().Contains("[LSHIFT UP]".ToLower()) || mCh.ToLower().Contains("[LCTRL UP]".ToLower()) || mCh.ToLower().Contains("[LALT UP]".ToLower()) || mCh.ToLower().Contains("[LWIN UP]".ToLower()))
                     {
-                        if (mCh == Convert.ToString("[LSHIFT DOWN]"))
+                        if (mCh == "[LSHIFT DOWN]")
                         {
                             isPrevShiftDown = true;
                             isCurrentShiftUp = false;
                         }
-                        else if (mCh == Convert.ToString("[LSHIFT UP]"))
+                        else if (mCh == "[LSHIFT UP]")
                         {
-                            if (isPrevShiftDown == true)
+                            if (isPrevShiftDown)
                             {
                                 isPrevShiftDown = false;
                                 isCurrentShiftUp = true;
                             }
                         }
 
-                        if (mCh == Convert.ToString("[LCTRL DOWN]"))
+                        if (mCh == "[LCTRL DOWN]")
                         {
                             isPrevCtrlDown = true;
                             isCurrentCtrlUp = false;
                         }
-                        else if (mCh == Convert.ToString("[LCTRL UP]"))
+                        else if (mCh == "[LCTRL UP]")
                         {
-                            if (isPrevCtrlDown == true)
+                            if (isPrevCtrlDown)
                             {
                                 isPrevCtrlDown = false;
                                 isCurrentCtrlUp = true;
                             }
                         }
 
-                        if (mCh == Convert.ToString("[LALT DOWN]"))
+                        if (mCh == "[LALT DOWN]")
                         {
                             isPrevAltDown = true;
                             isCurrentAltUp = false;
                         }
-                        else if (mCh == Convert.ToString("[LALT UP]"))
+                        else if (mCh == "[LALT UP]")
                         {
-                            if (isPrevAltDown == true)
+                            if (isPrevAltDown)
                             {
                                 isPrevAltDown = false;
                                 isCurrentAltUp = true;
                             }
                         }
 
-                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(nIndex, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
+                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(keyCode, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
                         _keyStrokeEventPlayer.Key = '\0';
                         _keyStrokeEventPlayer.WinTitle = wTitle;
                         _keyStrokeEventPlayer.TimeSinceLastEvent = delayPerChar;
-                        if (mCh == Convert.ToString("[APP]") || mCh == Convert.ToString("[LSHIFT DOWN]")
-                            || mCh == Convert.ToString("[LCTRL DOWN]") || mCh == Convert.ToString("[LALT DOWN]"))
+                        if (mCh == "[APP]" || mCh == "[LSHIFT DOWN]"
+                            || mCh == "[LCTRL DOWN]" || mCh == "[LALT DOWN]")
                         {
                             _keystrokesEvents.Add(_keyStrokeEventPlayer.FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyDown, _keyStrokeEventPlayer.Key,
                             _keyStrokeEventPlayer.TimeSinceLastEvent, false, string.Empty, _keyStrokeEventPlayer.WinInd, _keyStrokeEventPlayer.WinTitle));
                         }
-                        else if (mCh == Convert.ToString("[LSHIFT UP]") || mCh == Convert.ToString("[LCTRL UP]")
-                            || mCh == Convert.ToString("[LWIN UP]") || mCh == Convert.ToString("[LALT UP]"))
+                        else if (mCh == "[LSHIFT UP]" || mCh == "[LCTRL UP]"
+                            || mCh == "[LWIN UP]" || mCh == "[LALT UP]")
                         {
                             _keystrokesEvents.Add(_keyStrokeEventPlayer.FillKeyEventStructure(khs, KeyData, MacroMouseEventType.KeyUp, _keyStrokeEventPlayer.Key,
                             _keyStrokeEventPlayer.TimeSinceLastEvent, false, string.Empty, _keyStrokeEventPlayer.WinInd, _keyStrokeEventPlayer.WinTitle));
@@ -1246,7 +1228,7 @@ namespace TA.TaskMigration
                     }
                     else
                     {
-                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(nIndex, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
+                        KeyData = _keyStrokeEventPlayer.FillKeystrokeData(keyCode, isCurrentCtrlUp, isCurrentShiftUp, isCurrentAltUp);
                         if (mCh == "[[]")
                         {
                             _keyStrokeEventPlayer.Key = '[';
@@ -1292,23 +1274,23 @@ namespace TA.TaskMigration
             if (tempkeystring.Length > 1)
             {
                 String strVarstring;
-                int isLengthIndexArr = 0; 
+                int closeParenIndex = 0; 
                 strVarstring = tempkeystring.Substring(tempkeystring.IndexOf('$') + 1);
                 if (strVarstring.Contains("("))  // check if there is a ( which will tell its array or column
                 {
                     if (strVarstring.Contains(")")) // check if there is a ) which will tell its array or column
                     {
-                        String tstring = "$" + strVarstring.Substring(0, strVarstring.IndexOf('(')) + "]";
+                        String lookupName = "$" + strVarstring.Substring(0, strVarstring.IndexOf('(')) + "]";
                         try
                         {
-                            isLengthIndexArr = strVarstring.IndexOf(")"); 
-                            if (isLengthIndexArr != -1)  //if array index exists
+                            closeParenIndex = strVarstring.IndexOf(")"); 
+                            if (closeParenIndex != -1)  //if array index exists
                             {
-                                if (isLengthIndexArr < strVarstring.Length - 1) // if there are more varables after closing ) brace
+                                if (closeParenIndex < strVarstring.Length - 1) // if there are more varables after closing ) brace
                                 {
                                     foreach (IVariable mVar in _task.Variables)
                                     {
-                                        if (mVar.Type.Equals(Variable.Types.ArrayVariable) && mVar.Name.ToLower().Equals(tstring.ToLower()))
+                                        if (mVar.Type.Equals(Variable.Types.ArrayVariable) && mVar.Name.ToLower().Equals(lookupName.ToLower()))
                                         {
                                             varName = "$" + strVarstring.Substring(0, strVarstring.IndexOf(")") + 2);
                                             return varName;
@@ -1318,7 +1300,7 @@ namespace TA.TaskMigration
                                     {
                                         foreach (SystemVariable mVar in mCategory.Variables)
                                         {
-                                            if (mVar.Name.ToLower().Equals(tstring.ToLower()))
+                                            if (mVar.Name.ToLower().Equals(lookupName.ToLower()))
                                             {
                                                 varName = "$" + strVarstring.Substring(0, strVarstring.IndexOf(")") + 2);
                                                 return varName;
@@ -1398,7 +1380,7 @@ namespace TA.TaskMigration
             tempkeystring = keystring;
             while (tempkeystring.Length > 0)
             {
-                Boolean hasInvalidChar = false;
+                Boolean isKnownVariable = false;
                 khs = new KeyboardHookStruct();
                 KeyData = new KeystrokeData();
                 if (tempkeystring.Substring(0, 1) == "[")
@@ -1476,11 +1458,11 @@ namespace TA.TaskMigration
                                         {
                                             if (mVar.Name.ToLower().Equals(mCh.ToLower()))
                                             {
-                                                hasInvalidChar = true;
+                                                isKnownVariable = true;
                                                 break;
                                             }
                                         }
-                                        if (!hasInvalidChar)
+                                        if (!isKnownVariable)
                                         {
                                             foreach (Category mCategory in Manager.Categories)
                                             {
@@ -1488,12 +1470,12 @@ namespace TA.TaskMigration
                                                 {
                                                     if (mVar.Name.ToLower().Equals(mCh.ToLower()))
                                                     {
-                                                        hasInvalidChar = true;
+                                                        isKnownVariable = true;
                                                         break;
                                                     }
                                                 }
                                             }
-                                            if (!hasInvalidChar) // this is a broken var
+                                            if (!isKnownVariable) // this is a broken var
                                             {
                                                 mCh = temp[0].ToString();
                                                 //populate as normal char
@@ -1503,7 +1485,7 @@ namespace TA.TaskMigration
                                             }
                                         }
                                         // populate the variable
-                                        if (hasInvalidChar)
+                                        if (isKnownVariable)
                                         {
                                             temp = temp.Substring(temp.IndexOf('$') + 1);
                                             khs = FillKeybordHookStruct(0);  //call for keyboard hook struct function which puts default value of 0 for keycode
@@ -1517,7 +1499,7 @@ namespace TA.TaskMigration
                                                                                         WinTitle));
                                             tempkeystring = temp;
                                         }
-                                        hasInvalidChar = false;
+                                        isKnownVariable = false;
                                     }
                                 }
                                 catch (Exception )
@@ -1583,17 +1565,17 @@ namespace TA.TaskMigration
         /// Fills c itself in place, so c is changed even when it then fails Validate. True means
         /// Validate returned null or empty.
         /// </summary>
-        private Boolean GenerateKeystrokesCmd(ICommand c, String wTitle, String strE, List<KeyStrokeEvent> _keystrokesEvents, bool encr, List<ICommand> cmd, int PleaseWaitDelay, int difference)
+        private Boolean GenerateKeystrokesCmd(ICommand c, String wTitle, String eventData, List<KeyStrokeEvent> _keystrokesEvents, bool encr, List<ICommand> commands, int PleaseWaitDelay, int difference)
         {
             try
             {
-                String inkd;
-                inkd = string.Empty;
+                String eventsXml;
+                eventsXml = string.Empty;
                 c.SetParameter("ControlText", wTitle);
-                c.SetParameter("EventData", strE);
+                c.SetParameter("EventData", eventData);
                 // The whole event list is serialized into the KeystrokesEventArray parameter.
-                inkd = global::Serialization.ControlSerializer.Serialize(_keystrokesEvents, typeof(List<KeyStrokeEvent>));
-                c.SetParameter("KeystrokesEventArray", inkd);
+                eventsXml = global::Serialization.ControlSerializer.Serialize(_keystrokesEvents, typeof(List<KeyStrokeEvent>));
+                c.SetParameter("KeystrokesEventArray", eventsXml);
                 if (encr)
                     c.SetParameter(ApplicationLanguageResources.Keystrokeenable, ApplicationLanguageResources.Enableencrpt);
                 else
@@ -1602,10 +1584,10 @@ namespace TA.TaskMigration
                 // Only the first command built gets the extra difference. Three characters at
                 // delayPerChar 50 with diffInDelay 200 give the first command 350, while a later
                 // command of three characters gets 150.
-                if (cmd.Count.Equals(0))
+                if (commands.Count.Equals(0))
                     PleaseWaitDelay += difference;
                 c.SetParameter("ChevelPleaseWaitCommandDelay", PleaseWaitDelay);
-                strE = "";
+                eventData = "";
                 if (string.IsNullOrEmpty(c.Validate()))
                 {
                     // done adding one key stroke command. Reset string
@@ -1620,35 +1602,34 @@ namespace TA.TaskMigration
         }
 
         /// <summary>
-        /// Builds a new keystrokes command under c's parent task. It is appended to cmd only when
+        /// Builds a new keystrokes command under c's parent task. It is appended to commands only when
         /// Validate returns null or empty. A failing command or any exception returns false and
         /// adds nothing, and the caller still clears its buffers.
         /// </summary>
-        private Boolean ValideateAndAddCommand(ICommand c, String wTitle, String strE, List<KeyStrokeEvent> _keystrokesEvents, bool encr, List<ICommand> cmd, int PleaseWaitDelay, int difference)
+        private Boolean ValidateAndAddCommand(ICommand c, String wTitle, String eventData, List<KeyStrokeEvent> _keystrokesEvents, bool encr, List<ICommand> commands, int PleaseWaitDelay, int difference)
         {
             try
             {
-                string inkd = string.Empty;
+                string eventsXml = string.Empty;
                 ICommand newCommand = new Command(c.ParentTask, ApplicationLanguageResources.KeystrokesCommand, ApplicationLanguageResources.KeystrokesCommand);
-                inkd = global::Serialization.ControlSerializer.Serialize(_keystrokesEvents, typeof(List<KeyStrokeEvent>));
-                newCommand.SetParameter("EventData", strE);
+                eventsXml = global::Serialization.ControlSerializer.Serialize(_keystrokesEvents, typeof(List<KeyStrokeEvent>));
+                newCommand.SetParameter("EventData", eventData);
                 newCommand.SetParameter("ControlText", wTitle);
                 if (encr)
                     newCommand.SetParameter(ApplicationLanguageResources.Keystrokeenable, ApplicationLanguageResources.Enableencrpt);
                 else
                     newCommand.SetParameter(ApplicationLanguageResources.Keystrokeenable, ApplicationLanguageResources.Disableencrpt);
-                newCommand.SetParameter("KeystrokesEventArray", inkd);
+                newCommand.SetParameter("KeystrokesEventArray", eventsXml);
                 newCommand.SetParameter("WindowParameterName", WinInd); 
-                // Same rule as in GenerateKeystrokesCmd: only the first command in cmd gets the
+                // Same rule as in GenerateKeystrokesCmd: only the first command in commands gets the
                 // extra difference.
-                if (cmd.Count.Equals(0))
+                if (commands.Count.Equals(0))
                     PleaseWaitDelay += difference;
                 newCommand.SetParameter("ChevelPleaseWaitCommandDelay", PleaseWaitDelay);
                 PleaseWaitDelay = 0;
-                string removeLastKeystroke = newCommand.Validate();
-                if (string.IsNullOrEmpty(removeLastKeystroke))
+                if (string.IsNullOrEmpty(newCommand.Validate()))
                 {
-                    cmd.Add(newCommand);
+                    commands.Add(newCommand);
                     return true;
                 }
                 else

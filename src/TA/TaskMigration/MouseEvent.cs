@@ -53,8 +53,7 @@ namespace TA.TaskMigration
 
         public MouseEventArgs GetMouseEvent()
         {
-            MouseEventArgs args = new MouseEventArgs(MouseData.Button, MouseData.Clicks == 3 ? 2 : 1, MouseData.X, MouseData.Y, (int)(short)MouseData.Delta);
-            return args;
+            return new MouseEventArgs(MouseData.Button, MouseData.Clicks == 3 ? 2 : 1, MouseData.X, MouseData.Y, (int)(short)MouseData.Delta);
         }
 
     }
